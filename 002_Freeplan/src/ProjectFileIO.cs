@@ -212,7 +212,7 @@ class ProjectFileIO
                         case "WeavingType":
                             // WeaveInputs exists only after a "Weaving" SegmentType has been read,
                             // so the writer must put SegmentType before any weaving element.
-                            segData[iSeg].WeaveInputs.Type = (reader.ReadElementContentAsString() == "OneSide") ? WeaveType.OneSide : WeaveType.TwoSide;
+                            segData[iSeg].WeaveInputs.Type = (reader.ReadElementContentAsString() == "OneSide") ? WeaveType.OneSided : WeaveType.TwoSided;
                             break;
                         case "ShortLength":
                             segData[iSeg].WeaveInputs.WeaveDist = reader.ReadElementContentAsInt();
@@ -722,12 +722,12 @@ class ProjectFileIO
                 // SegmentType must precede the weaving elements, since the reader creates
                 // WeaveInputs when it reads "Weaving".
                 textWriter.WriteElementString("SegmentType", "Weaving");
-                textWriter.WriteElementString("WeavingType", (segData[i - 1].WeaveInputs.Type == WeaveType.OneSide) ? "OneSide" : "TwoSide");
+                textWriter.WriteElementString("WeavingType", (segData[i - 1].WeaveInputs.Type == WeaveType.OneSided) ? "OneSide" : "TwoSide");
                 textWriter.WriteElementString("ShortLength", segData[i - 1].WeaveInputs.WeaveDist.ToString());
                 // A one-sided weave uses the freeway-ramp counts and weave lanes, and a two-sided
                 // weave uses the ramp-to-ramp count. The unused fields get "N/A", which the reader
                 // turns into 0.
-                if (segData[i - 1].WeaveInputs.Type == WeaveType.OneSide)
+                if (segData[i - 1].WeaveInputs.Type == WeaveType.OneSided)
                 {
                     textWriter.WriteElementString("MinLaneChangesFwyRamp", segData[i - 1].WeaveInputs.MinLaneChangesFwyRamp.ToString());
                     textWriter.WriteElementString("MinLaneChangesRampFwy", segData[i - 1].WeaveInputs.MinLaneChangesRampFwy.ToString());

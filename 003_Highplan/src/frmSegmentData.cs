@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using UtilDirtyFormTracker;
+using static Highplan.UtilDirtyFormTracker;
 
 namespace Highplan {
 

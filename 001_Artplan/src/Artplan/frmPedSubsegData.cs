@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
-using UtilDirtyFormTracker;
+using static Artplan.UtilDirtyFormTracker;
 
 #endregion
 

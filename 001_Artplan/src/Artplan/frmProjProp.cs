@@ -4,7 +4,7 @@ using System.Text;
 using System.ComponentModel; 
 using System.Drawing; 
 using System.Windows.Forms; 
-using UtilDirtyFormTracker;
+using static Artplan.UtilDirtyFormTracker;
 
 namespace Artplan
 {

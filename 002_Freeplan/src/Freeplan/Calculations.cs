@@ -565,7 +565,7 @@ namespace Freeplan
                             // on-ramp's pc share. The ramp flows above are truncated to whole
                             // pc/h.
                             double vol_fw_adjpc = Seg[i].AdjDemandPC - Seg[i].OnRamp[0].AdjDemandVeh / CalcHeavyVehFactor(Seg[i].OnRamp[0].PctHV, Seg[i].Terrain);
-                            List<double> tmpWeaveFlows = WeavingSegCalcs.WeavingSegFlows(vol_fw_adjpc, vol_rm_adjpc, vol_rm_adjpc1,
+                            WeavingDataFlows tmpWeaveFlows = WeavingSegCalcs.WeavingSegFlows(vol_fw_adjpc, vol_rm_adjpc, vol_rm_adjpc1,
                                 Seg[i].WeaveInputs.RampToRampProp);
                             Seg[i].WeaveFlows = tmpWeaveFlows;
 
@@ -710,7 +710,7 @@ namespace Freeplan
                                         break;
                                     }
 
-                                case TollPlazaConfigType.OpenRoad:
+                                case TollPlazaConfigType.OpenRoadToll:
                                     {
                                         Segs[i].SegTypeAnalysis = SegmentType.Toll_ORT;
                                         break;
@@ -952,7 +952,7 @@ namespace Freeplan
                     v = Seg[i].OffRamp[0].AdjDemandPC;
 
                     u = Seg[i].AdjDemandPC - Seg[i].OnRamp[0].AdjDemandPC;      // pc/hr/ln calculation
-                    List<double> tmpWeaveFlows = WeavingSegCalcs.WeavingSegFlows(u, w, v, Seg[i].WeaveInputs.RampToRampProp);
+                    WeavingDataFlows tmpWeaveFlows = WeavingSegCalcs.WeavingSegFlows(u, w, v, Seg[i].WeaveInputs.RampToRampProp);
                     Seg[i].WeaveFlows = tmpWeaveFlows;
 
                     Seg[i].Results = WeavingSegCalcs.WeavingSegResults(z, tmpWeaveFlows, Seg[i].WeaveInputs,

@@ -78,7 +78,7 @@ namespace Freeplan
 			int Volume, Minstep = 0;
 			int[] LOSdensity;
 			
-			if (Fwy.Area == AreaType.RURALMOUNTAIN)
+			if (Fwy.Area == AreaType.Rural)
 			{
 				// These are density limits for LOS A to E. Index j-1 gives the limit for LOS level
 				// j.

@@ -1,4 +1,5 @@
 using System;
+using Highplan;
 
 namespace Freeplan
 {
@@ -540,7 +541,7 @@ namespace Freeplan
                     cboAreaType.Text = "Rural";
                 }
 
-                if (aProjectData.Period == StudyPeriod.KStandard)
+                if (aProjectData.Period == StudyPeriod.StandardK)
                 {
                     cboStudyPeriod.Text = "Standard K";
                 }
@@ -625,7 +626,7 @@ namespace Freeplan
         {
             if (cboStudyPeriod.Text == "Standard K")
             {
-                aProjectData.Period = StudyPeriod.KStandard;
+                aProjectData.Period = StudyPeriod.StandardK;
                 aDefaultFreeway.Kfactor = 0.09;
             }
             else if (cboStudyPeriod.Text == "Kother")

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
-using UtilDirtyFormTracker;
+using static Highplan.UtilDirtyFormTracker;
 namespace Freeplan
 {
 	public partial class frmSegData

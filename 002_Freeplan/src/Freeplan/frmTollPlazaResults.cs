@@ -51,11 +51,11 @@ namespace Freeplan
 			// The heading shows the index plus one, so index 0 reads "Segment # 1".
 			lblSegNum.Text = "Segment # " + (SegmentNum+1) + ":  From " + theSegments[SegmentNum].From + " to " + theSegments[SegmentNum].To;
 			
-			// Each case reads a different results object on the segment: Parallel reads Results,
+			// Each case reads a different results object on the segment: Traditional reads Results,
 			// TradAndORT reads ParallelPlazaResults.
 			switch (theSegments[SegmentNum].TollPlaza.Config)
 			{
-				case TollPlazaConfigType.Parallel:
+				case TollPlazaConfigType.Traditional:
 					lblSpeedRegular.Text = theSegments[SegmentNum].Results.AvgSpeedTollRegular.ToString("0.0");
 					lblDensityRegular.Text = theSegments[SegmentNum].Results.DensityTollRegular.ToString("0.0");
 					lblDelayRegular.Text = theSegments[SegmentNum].Results.DelayTollRegular.ToString("0.0");
