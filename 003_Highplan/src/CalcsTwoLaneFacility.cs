@@ -85,7 +85,7 @@ namespace Highplan
                     SegTwoLane[i].DirHrVol = SegTwoLane[i].PkHrVol / (Highway.PHF * (1 + ExhibitTables.GetNegativeAdjustment(SegTwoLane[i].LtImpact) + ExhibitTables.GetPositiveAdjustment(SegTwoLane[i].Median)));
 
                     // Compute Two Lane MOEs
-                    SegTwoLane[i].Results.MOE = CalcsTwoLaneSegment.TwolaneMOEs(Highway.BaseCapacity, SegTwoLane[i].PkHrVol, SegTwoLane[i].OffPkHrVol, Highway.Dfactor, Highway.PHF, Highway.PctHeavyVeh, SegTwoLane[i].FFSpeed, SegTwoLane[i].Length, SegTwoLane[i].Terrain, Highway.LocAdjFactor, SegTwoLane[i].LtImpact, SegTwoLane[i].Median, SegTwoLane[i].PctNoPassZone, SegTwoLane[i].PassLaneLength / 5280, Project.Area, AnalysisType.TwoLaneFacility, Project.PassLaneConstraint, 0);
+                    SegTwoLane[i].Results.MOE = CalcsTwoLaneSegment.TwolaneMOEs(Highway.BaseCapacity, SegTwoLane[i].PkHrVol, SegTwoLane[i].OffPkHrVol, Highway.Dfactor, Highway.PHF, Highway.PctHeavyVeh, SegTwoLane[i].FFSpeed, SegTwoLane[i].Length / 5280, SegTwoLane[i].Terrain, Highway.LocAdjFactor, SegTwoLane[i].LtImpact, SegTwoLane[i].Median, SegTwoLane[i].PctNoPassZone, SegTwoLane[i].PassLaneLength / 5280, Project.Area, AnalysisType.TwoLaneFacility, Project.PassLaneConstraint, false);
 
                     SegTwoLane[i].Results.PTSF = SegTwoLane[i].Results.MOE[2];
                     SegTwoLane[i].Results.AvgSpeed = SegTwoLane[i].Results.MOE[3];
@@ -265,7 +265,7 @@ namespace Highplan
             double CrossStreetVol;
             switch (Control)
             {
-                case UnsignalControlType.All_Movements_Stop:
+                case UnsignalControlType.AllWayStop:
                     CrossStreetVol = 1.5 * MainStreetVol;
                     if (LTBays)
                     {

@@ -34,7 +34,7 @@ namespace Highplan
                 // default capacity includes a 0.95 factor.
                 capacity = CalcsMultiLane.CalcAdjustedCapacity(baseCapacity, TerrainCategory.Level, pctHV, false, false, LAF);
             }
-            else if (analType == AnalysisType.TwoLaneFacility || analType == AnalysisType.ATS)
+            else if (analType == AnalysisType.TwoLaneFacility || analType == AnalysisType.TwoLaneSegment)
             {
                 if (area == AreaType.RuralUndeveloped)
                     LAF = ParmRanges.LAFtwoLaneDefault[1];

@@ -37,7 +37,7 @@ namespace Highplan {
         /// </summary>
         private void frmSegementData_Load(object sender, EventArgs e) {
             switch (project.AnalType) {
-                case AnalysisType.TwoLaneHwy:
+                case AnalysisType.TwoLaneSegment:
                     Build_TwoLaneUI(project.AnalType);
                     break;
                 case AnalysisType.MultilaneSegment:
@@ -114,7 +114,7 @@ namespace Highplan {
             // 9.5 to 20 otherwise, and derives the hourly volumes. Kother makes K editable from 1
             // to 20. Peak-hour mode fixes K and D and has the volumes entered directly.
             if (project.Period == StudyPeriod.StandardK) {
-                if (project.Area == AreaType.Urbanized || project.Area == AreaType.Transitioning) {
+                if (project.Area == AreaType.LargeUrbanized || project.Area == AreaType.Transitioning) {
                     updnKfactor.Minimum = System.Convert.ToDecimal(9.0);
                 } else {
                     updnKfactor.Minimum = System.Convert.ToDecimal(9.5);
@@ -132,7 +132,7 @@ namespace Highplan {
                 updnPkHrVol.Enabled = false;
                 updnOffPkHrVol.Enabled = false;
             } else {
-                if (project.Area == AreaType.Urbanized || project.Area == AreaType.Transitioning) {
+                if (project.Area == AreaType.LargeUrbanized || project.Area == AreaType.Transitioning) {
                     updnKfactor.Value = System.Convert.ToDecimal(9.0);
                 } else {
                     updnKfactor.Value = System.Convert.ToDecimal(9.5);
@@ -168,7 +168,7 @@ namespace Highplan {
             updnSegLen.Value = System.Convert.ToDecimal(site.Length);
             chkLTlanes.Checked = System.Convert.ToBoolean(site.LtImpact);
             chkMedian.Checked = System.Convert.ToBoolean(site.Median);
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 updnPctNoPassZones.Value = System.Convert.ToDecimal(site.PctNoPassZone);
                 chkPassLane.Checked = System.Convert.ToBoolean(site.IsPassingLane);
                 if (site.IsPassingLane == true) {
@@ -311,7 +311,7 @@ namespace Highplan {
             }
             // Every handler that changes an input to adjusted capacity repeats this two-way
             // recomputation. A new input of that kind needs the same block.
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 lblAdjCapacity.Text = System.Convert.ToString(
                     ExhibitTables.ComputeRoundedValue(project.Class, assumption.BaseCapacity, site.Terrain, assumption.PctHeavyVeh,
                     site.LtImpact, site.Median, assumption.LocAdjFactor));
@@ -334,7 +334,7 @@ namespace Highplan {
                     site.Terrain = TerrainCategory.Rolling;
                 }
             }
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 lblAdjCapacity.Text = System.Convert.ToString(
                     ExhibitTables.ComputeRoundedValue(project.Class, assumption.BaseCapacity, site.Terrain, assumption.PctHeavyVeh, 
                     site.LtImpact, site.Median, assumption.LocAdjFactor));
@@ -361,7 +361,7 @@ namespace Highplan {
             } else {
                 site.LtImpact = false;
             }
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 lblAdjCapacity.Text = System.Convert.ToString(
                     ExhibitTables.ComputeRoundedValue(project.Class, assumption.BaseCapacity, site.Terrain, assumption.PctHeavyVeh, 
                         site.LtImpact, site.Median, assumption.LocAdjFactor));
@@ -397,7 +397,7 @@ namespace Highplan {
                 // entered.
                 updnPctNoPassZones.Value = System.Convert.ToDecimal(20);
             }
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 lblAdjCapacity.Text = System.Convert.ToString(
                     ExhibitTables.ComputeRoundedValue(project.Class, assumption.BaseCapacity, site.Terrain, assumption.PctHeavyVeh, 
                         site.LtImpact, site.Median, assumption.LocAdjFactor));
@@ -461,7 +461,7 @@ namespace Highplan {
             mdiMain.WriteResultsToXMLfile = false;
 
             assumption.PctHeavyVeh = System.Convert.ToDouble(updnPctHV.Value);
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 lblAdjCapacity.Text = System.Convert.ToString(
                     ExhibitTables.ComputeRoundedValue(project.Class, assumption.BaseCapacity, site.Terrain, assumption.PctHeavyVeh,
                         site.LtImpact, site.Median, assumption.LocAdjFactor));
@@ -478,7 +478,7 @@ namespace Highplan {
             mdiMain.WriteResultsToXMLfile = false;
 
             assumption.LocAdjFactor = System.Convert.ToDouble(updnLocAdjFact.Value);
-            if (project.AnalType == AnalysisType.TwoLaneHwy) {
+            if (project.AnalType == AnalysisType.TwoLaneSegment) {
                 lblAdjCapacity.Text = System.Convert.ToString(
                     ExhibitTables.ComputeRoundedValue(project.Class, assumption.BaseCapacity, site.Terrain, assumption.PctHeavyVeh,
                     site.LtImpact, site.Median, assumption.LocAdjFactor));
@@ -507,7 +507,7 @@ namespace Highplan {
                 grpResults.Visible = true;
                 lblvcRatio.Text = site.Results.vcRatio.ToString("0.00");
 
-                if (project.AnalType == AnalysisType.TwoLaneHwy) {
+                if (project.AnalType == AnalysisType.TwoLaneSegment) {
                     // On two-lane highways the density label shows percent time spent following
                     // instead.
                     lblDensity.Text = site.Results.PTSF.ToString("0.0");
@@ -658,7 +658,7 @@ namespace Highplan {
                 assumption.BaseCapacity = System.Convert.ToInt32(lblBaseCapacity.Text);
                 assumption.AdjCapacity = System.Convert.ToInt32(lblAdjCapacity.Text);
                 // Passing-lane and no-passing fields are saved only for two-lane highways.
-                if (project.AnalType == AnalysisType.TwoLaneHwy) {
+                if (project.AnalType == AnalysisType.TwoLaneSegment) {
                     site.IsPassingLane = System.Convert.ToBoolean(chkPassLane.CheckState);
                     site.PassLaneLength = System.Convert.ToDouble(updnPassLaneLength.Value);
                     site.PctNoPassZone = System.Convert.ToInt32(updnPctNoPassZones.Value);

@@ -56,7 +56,7 @@ internal class PassingLaneVolumes
             SerVol.Found[1, LOS] = false;
             do
             {
-                Seg.Results.MOE = Highplan.CalcsTwoLaneSegment.TwolaneMOEs(Highway.BaseCapacity, demand_volume, opposing_volume, Highway.Dfactor, Highway.PHF, Highway.PctHeavyVeh, Seg.FFSpeed, Seg.Length, Seg.Terrain, Highway.LocAdjFactor, Seg.LtImpact, Seg.Median, Seg.PctNoPassZone, Seg.PassLaneLength, Project.Area, Project.AnalType, Project.PassLaneConstraint, 0);
+                Seg.Results.MOE = Highplan.CalcsTwoLaneSegment.TwolaneMOEs(Highway.BaseCapacity, demand_volume, opposing_volume, Highway.Dfactor, Highway.PHF, Highway.PctHeavyVeh, Seg.FFSpeed, Seg.Length, Seg.Terrain, Highway.LocAdjFactor, Seg.LtImpact, Seg.Median, Seg.PctNoPassZone, Seg.PassLaneLength, Project.Area, Project.AnalType, Project.PassLaneConstraint, false);
                 string[] retval = Highplan.CalcsTwoLaneSegment.LOS(Project.Class, Seg.Results.MOE[2], Seg.Results.MOE[3], Seg.Results.MOE[4], Seg.Results.MOE[1]);
                 Seg.Results.LOS = retval[0];
                 int test_los_val = Highplan.CalcsMultiLane.GetLOSvalue(Seg.Results.LOS);
