@@ -32,8 +32,8 @@ namespace Highplan
         public static double[] TwolaneMOEs(int BaseCapacity, double PkDirVol, double OffPkDirVol, double Dfact, double PHF, double HVPct, int FreeFlowSpeed, double Length, TerrainCategory Terrain, double LocAdjFact, bool LeftTurnImpact, bool MedianYN, int PctNoPassZone, double PassLaneLength, AreaType Area, AnalysisType AnalType, bool PassLaneConstraint, bool SerVolTest)
         {
             double[] results = new double[7];
-            // Example: 800 veh/h, PHF 0.95, 10% heavy vehicles on level terrain (ET 1.1 for PTSF,
-            // 1.9 falling to 1.0 for ATS), no left-turn or median adjustment, location factor 1.
+            // Left-turn, median and location adjustments, as in the adjusted capacity. Example: both
+            // flags off and location factor 0.91 give 0.91.
             double fAdj = (1 + ExhibitTables.GetNegativeAdjustment(LeftTurnImpact) + ExhibitTables.GetPositiveAdjustment(MedianYN)) * LocAdjFact;
             double vdATS = FlowRate(PkDirVol, PHF, HVPct, Terrain, fAdj, ExhibitTables.CoverageFactorA, ExhibitTables.CoverageFactorB);
             double voATS = FlowRate(OffPkDirVol, PHF, HVPct, Terrain, fAdj, ExhibitTables.CoverageFactorA, ExhibitTables.CoverageFactorB);
@@ -95,7 +95,8 @@ namespace Highplan
         /// <summary>
         /// Flow rate in passenger cars per hour for one direction: volume / (PHF × fG × fHV ×
         /// adjustments). The grade factor and the heavy-vehicle equivalent are read at the hourly
-        /// flow V / PHF. Example: 800 / 0.95 = 842 veh/h, level, ET 1.0, gives 842 pc/h.
+        /// flow V / PHF. Example for PTSF: 800 / 0.95 = 842 veh/h on level terrain, fG 1 and ET 1.0,
+        /// gives 842 pc/h.
         /// </summary>
         static double FlowRate(double Volume, double PHF, double HVPct, TerrainCategory Terrain, double fAdj, double[,] GradeTable, double[,] EtTable)
         {
