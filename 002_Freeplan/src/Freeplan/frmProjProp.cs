@@ -618,7 +618,8 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// Standard K and Dir Hr Demand Vol both force Kfactor back to 0.09. Kother keeps whatever
+        /// Standard K sets the area's fixed Kfactor (0.095 rural, else 0.09, the lower limit the
+        /// Segment Data screen sets); Dir Hr Demand Vol forces 0.09. Kother keeps whatever
         /// Kfactor is already set and shows the warning again each time the combo is validated with
         /// Kother selected.
         /// </summary>
@@ -627,7 +628,7 @@ namespace Freeplan
             if (cboStudyPeriod.Text == "Standard K")
             {
                 aProjectData.Period = StudyPeriod.StandardK;
-                aDefaultFreeway.Kfactor = 0.09;
+                aDefaultFreeway.Kfactor = (aDefaultFreeway.Area == AreaType.Rural) ? 0.095 : 0.09;
             }
             else if (cboStudyPeriod.Text == "Kother")
             {

@@ -215,7 +215,7 @@ namespace Freeplan
                 // Row indexes start at 0, so the header shows 1 for the first row.
                 int RowNumber = e.RowIndex + 1;
                 e.Graphics.DrawString(RowNumber.ToString(CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                    e.InheritedRowStyle.Font ?? dgvResults.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 

@@ -1294,7 +1294,7 @@ public partial class frmSegData : System.Windows.Forms.Form
                 // Row numbers are 1-based and drawn into the 55-pixel row header at a fixed offset
                 // of 20 by 4.
                 int rowNum = e.RowIndex + 1;
-                e.Graphics.DrawString(rowNum.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, drawBrush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(rowNum.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? dgvSegData.Font, drawBrush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 

@@ -361,26 +361,11 @@ namespace Freeplan
 
         private void mdiMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool cancel = false;
-
-            // The save prompt only appears when at least one screen has unsaved changes. A tracker
-            // is null when its screen was never opened.
-            if (
-                (frmProjProp.InputChangesTracker != null && frmProjProp.InputChangesTracker.IsDirty)
-             || (frmSegData.InputChangesTracker != null && frmSegData.InputChangesTracker.IsDirty)
-            )
-            {
-                DialogResult result = SaveOrNot();
-                if (result == DialogResult.Cancel || FileSaveError == true)
-                {
-                    FileSaveError = false;
-                    cancel = true;
-                }
-            }
-
-            // Cleared on every path so the flag does not leak into the next command.
+            DialogResult result = SaveOrNot();
+            // Cancelling keeps the application open when the user pressed Cancel or the save
+            // failed. The flag is cleared on every path so it does not leak into the next command.
+            e.Cancel = (result == DialogResult.Cancel || FileSaveError == true);
             FileSaveError = false;
-            e.Cancel = cancel;
         }
 
         /// <summary>
@@ -419,11 +404,16 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// Returns the button pressed. A failed or cancelled save is reported separately through
-        /// FileSaveError.
+        /// Returns the button pressed, or No when no screen has unsaved changes. A failed or
+        /// cancelled save is reported separately through FileSaveError.
         /// </summary>
         private DialogResult SaveOrNot()
         {
+            // A tracker is null when its screen was never opened.
+            if (!(frmProjProp.InputChangesTracker != null && frmProjProp.InputChangesTracker.IsDirty)
+             && !(frmSegData.InputChangesTracker != null && frmSegData.InputChangesTracker.IsDirty))
+                return DialogResult.No;
+
             // Ask whether save to be given chance to save existing file
             DialogResult saveResult = MessageBox.Show(
                 "Would you like to save the current data set? ",
