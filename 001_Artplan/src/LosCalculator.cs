@@ -108,16 +108,16 @@ internal class LosCalculator
       volumeAdj = ConstantTable.GetDouble(183);
     }
 
-    // Medium and Low share one factor; every other level uses a separate constant.
-    if (amenities == AmenitiesLevel.High)
+    // Good and Fair share one factor; every other level uses a separate constant.
+    if (amenities == AmenitiesLevel.Excellent)
     {
       amenityAdj = ConstantTable.GetDouble(182);
     }
-    else if (amenities == AmenitiesLevel.Medium)
+    else if (amenities == AmenitiesLevel.Good)
     {
       amenityAdj = ConstantTable.GetDouble(6);
     }
-    else if (amenities == AmenitiesLevel.Low)
+    else if (amenities == AmenitiesLevel.Fair)
     {
       amenityAdj = ConstantTable.GetDouble(6);
     }
@@ -131,15 +131,15 @@ internal class LosCalculator
     double accelDelay = ConstantTable.GetDouble(198) * (busRunSpeed / ConstantTable.GetDouble(53)) * (ConstantTable.GetDouble(53) / accelRate);
 
     // A stop type outside these three leaves stopDelay at 0.
-    if (busStop == BusStopType.None)
+    if (busStop == BusStopType.NoBusStop)
     {
       stopDelay = 0.0;
     }
-    else if (busStop == BusStopType.Typical)
+    else if (busStop == BusStopType.TypicalBusStop)
     {
       stopDelay = ConstantTable.GetDouble(199);
     }
-    else if (busStop == BusStopType.Major)
+    else if (busStop == BusStopType.MajorBusStop)
     {
       stopDelay = ConstantTable.GetDouble(39);
     }

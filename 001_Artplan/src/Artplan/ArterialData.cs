@@ -664,7 +664,7 @@ namespace Artplan
             ParmRanges.SigControlDefault[1] = (SigControlType)ConstantTable.GetInt(1);
             // Runs after the previous line, so where both indexes name the same class this
             // assignment decides the default.
-            ParmRanges.SigControlDefault[ConstantTable.GetInt(1)] = SigControlType.Type_B;
+            ParmRanges.SigControlDefault[ConstantTable.GetInt(1)] = SigControlType.ActuatedCoordinated;
         } // end SetDefaultValues method  
     } // end class ArterialData
 } // end namespace 

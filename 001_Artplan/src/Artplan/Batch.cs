@@ -16,9 +16,10 @@ namespace Artplan
         public static void Processing(string[] Args)
         {
             ProjectData pd = new ProjectData();
-            // Holds a single arterial, and every later step reads arD[0].
-            ArterialData[] arD = new ArterialData[1];
-            for (int i = 0; i < 1; i++)
+            // Sized as the splash screen sizes it: every later step reads arD[0], and the project
+            // properties screen of an opened file also writes the opposite direction into arD[1].
+            ArterialData[] arD = new ArterialData[ConstantTable.GetInt(1)];
+            for (int i = 0; i < arD.Length; i++)
             {
                 arD[i] = new ArterialData();
             }
@@ -58,12 +59,12 @@ namespace Artplan
                             ref SegmentInputData, ref SegmentInputDataMM);
                         // Reads area and class from arD[0], so it has to follow ReadParameters.
                         ParmRanges.GetLOSBoundaries(arD[0].Area, arD[0].Class);          //get LOS boundaries
-                        if (pd.Mode != Mode.Actuated_SplitPhasing)
+                        if (pd.Mode != ModeType.StartOver)
                         {
                             Calculations.ServiceVolsAuto(pd, arD, IntersectionInputData, SegmentInputData, SegmentInputDataMM, ref serviceVolumes);       //get service volumes
                             // Multimodal service volumes are computed only in this mode; otherwise
                             // serviceVolumesMM is saved as it stands.
-                            if (pd.Mode == Mode.Actuated_Coordinated_Mixed)
+                            if (pd.Mode == ModeType.Multimodal)
                             {
                                 BicycleCalculations.CalcMMServiceVols(pd, IntersectionInputData, SegmentInputData, SegmentInputDataMM, arD, ref serviceVolumesMM);
                                 LosCalculator3.FillPedestrianVolumes(pd, IntersectionInputData, SegmentInputData, SegmentInputDataMM, arD, ref serviceVolumesMM);
@@ -98,10 +99,10 @@ namespace Artplan
                 rxml.ReadParameters(ProjectData.FileName, ref pd, ref arD, ref IntersectionInputData,
                     ref SegmentInputData, ref SegmentInputDataMM);
                 ParmRanges.GetLOSBoundaries(arD[0].Area, arD[0].Class);          //get LOS boundaries
-                if (pd.Mode != Mode.Actuated_SplitPhasing)
+                if (pd.Mode != ModeType.StartOver)
                 {
                     Calculations.ServiceVolsAuto(pd, arD, IntersectionInputData, SegmentInputData, SegmentInputDataMM, ref serviceVolumes);     //get service volumes
-                    if (pd.Mode == Mode.Actuated_Coordinated_Mixed)
+                    if (pd.Mode == ModeType.Multimodal)
                     {
                         BicycleCalculations.CalcMMServiceVols(pd, IntersectionInputData, SegmentInputData, SegmentInputDataMM, arD, ref serviceVolumesMM);
                         LosCalculator3.FillPedestrianVolumes(pd, IntersectionInputData, SegmentInputData, SegmentInputDataMM, arD, ref serviceVolumesMM);

@@ -312,7 +312,7 @@ namespace Artplan
                 d3A = 1.0;
             }
             SupSatMult = 0.5;
-            if (control == SigControlType.Actuated)
+            if (control == SigControlType.FullyActuated)
             {
                 if (vc <= 0.5)
                 {
@@ -606,19 +606,19 @@ namespace Artplan
             // Auto mode ignores the entered outside lane width and uses 12 ft lanes.
             if (Mode == ModeType.Auto)
             {
-                OutsideLaneWidth = OutLaneWidth.eq12ft;
+                OutsideLaneWidth = OutLaneWidth.Typical;
             }
-            if (OutsideLaneWidth == OutLaneWidth.less12ft)
+            if (OutsideLaneWidth == OutLaneWidth.Narrow)
             {
                 WidthOutside = 10;
                 WidthInside = 10;
             }
-            else if (OutsideLaneWidth == OutLaneWidth.eq12ft)
+            else if (OutsideLaneWidth == OutLaneWidth.Typical)
             {
                 WidthOutside = 12;
                 WidthInside = 12;
             }
-            else if (OutsideLaneWidth == OutLaneWidth.gt12ftPaved)
+            else if (OutsideLaneWidth == OutLaneWidth.Wide)
             {
                 WidthOutside = ConstantTable.GetInt(12);
                 WidthInside = 12;
@@ -709,7 +709,7 @@ namespace Artplan
             d1 = DelayArea / (thruVol / CONVERSION.SEC_PER_HR * cycle);
 
             SupSatMult = 0.5;
-            if (control == SigControlType.Actuated)
+            if (control == SigControlType.FullyActuated)
             {
                 // The unit extension is fixed at 2.0 s. SupSatMult is interpolated on vc and kept
                 // between kMin and 0.5.
@@ -753,7 +753,7 @@ namespace Artplan
 
             //Assignments
             accessPts = AccessPoints(linkLength);
-            if (median == MedianType.LeftTurnLanes)
+            if (median == MedianType.Restrictive)
             {
                 pos = 1;
             }
@@ -963,7 +963,7 @@ namespace Artplan
             double SpeedRef;
             switch (Area)
             {
-                case AreaType.Urban:
+                case AreaType.Transitioning:
                     // Reference travel time at ThreshSpeed[3] for urban areas and ThreshSpeed[4]
                     // otherwise. Negative excess delay becomes 0.
                     SpeedRef = ArtLengthMiles / ParmRanges.ThreshSpeed[3] * CONVERSION.SEC_PER_HR;
@@ -1001,7 +1001,7 @@ namespace Artplan
             // Left-turn flow per turn lane in veh/h. Zero NumLTlanes gives infinity.
             Qv = SegDDHV / PHF * (Convert.ToDouble(PctLT) / 100.0) / NumLTlanes;
             SatFlow = AdjSatFlowThru * ConstantTable.GetDouble(80);
-            if (LTphasing == LTphasingType.LeadLag)
+            if (LTphasing == LTphasingType.Protected)
             {
                 Cap = SatFlow * gClt;
             }
@@ -1022,7 +1022,7 @@ namespace Artplan
             {
                 Rx = 1 - ConstantTable.GetDouble(12) * System.Math.Pow(PreviousVC, ConstantTable.GetDouble(13));
             }
-            if (SigControl == SigControlType.FixedTime)
+            if (SigControl == SigControlType.Pretimed)
             {
                 k = ConstantTable.GetDouble(106) * Rx * System.Math.Pow(SatFlow * gClt * CycleLen / CONVERSION.SEC_PER_HR, ConstantTable.GetDouble(107));
             }
@@ -1195,7 +1195,7 @@ namespace Artplan
                         {
                             h = h - 10;
                             SerVol.PkDirVol[g, losIdx] = h;
-                            if (Project.Period != PeriodType.DailyBoth)
+                            if (Project.Period != StudyPeriod.PeakHour)
                             {
                                 SerVol.BothDirVol[g, losIdx] = Convert.ToInt32(h / Art[0].Dfactor / 10.0 + 0.5) * 10;
                                 SerVol.AADT[g, losIdx] = Convert.ToInt32(h / (Art[0].Dfactor * Art[0].Kfactor) / 100.0 + 0.5) * 100;
@@ -1285,7 +1285,7 @@ namespace Artplan
                         numLanes = g;
                         Int[2].LTBlockProb = PctTurnsExcLanes(Int[2].isLTbay, Int[2].isRTbay, Int[2].PctLT, Int[2].PctRT);
                         TempVol = ThruVolume(Art[0].PHF, h, Int[2].LTBlockProb);
-                        Int[2].AdjSatFlow = AdjSatFlow(Project.Mode, Art[0].Area, OutLaneWidth.eq12ft, 12, TempVol, Art[0].BaseSatFlow, Art[0].PctHeavyVeh,
+                        Int[2].AdjSatFlow = AdjSatFlow(Project.Mode, Art[0].Area, OutLaneWidth.Typical, 12, TempVol, Art[0].BaseSatFlow, Art[0].PctHeavyVeh,
                         numLanes, Seg[1].MedType, Seg[1].PostSpeed, Int[2].isLTbay, Int[2].isRTbay, Int[2].PctLT, Int[2].PctRT, Int[2].CycleLen);
                         Int[2].Capacity = Capacity(Int[2].AdjSatFlow, Int[2].gCthru, numLanes);
                         Int[2].vcRatio = vcRatio(TempVol, Int[2].Capacity);

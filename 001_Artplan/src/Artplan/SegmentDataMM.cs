@@ -260,8 +260,8 @@ namespace Artplan
         /// </summary>
         public void SetDefaultValues(AreaType area)
         {
-            PaveCond = PavementCondition.GoodCond;
-            OutsideLaneWidth = OutLaneWidth.Wider14ft;
+            PaveCond = PavementCondition.Desirable;
+            OutsideLaneWidth = OutLaneWidth.Wide;
             NumOutsideLaneWidth = 0;
             SidewalkExists = true;
             SidewalkSep = SidewalkSeparation.None;
@@ -274,7 +274,7 @@ namespace Artplan
             Amenities = ParmRanges.AmenitiesDefault[(int)area];
             // Subsegments and computed results are left alone, so calling this on an existing
             // instance keeps earlier results.
-            BusStop = BusStopType.Far;
+            BusStop = BusStopType.TypicalBusStop;
         }
     }
     

@@ -652,17 +652,17 @@ namespace Artplan
 				{
 					this.cboModalAnalysis.Text = "Auto Only";
 				}
-				else if (theProject.Mode == ModeType.MM)
+				else if (theProject.Mode == ModeType.Multimodal)
 				{
 					this.cboModalAnalysis.Text = "Multimodal";
 				}
-				else if (theProject.Mode == ModeType.Iso)
+				else if (theProject.Mode == ModeType.StartOver)
 				{
 					this.cboModalAnalysis.Text = "Isolated Signal Only";
 				}
 
 
-				if (theProject.Analysis == DirectionType.Peak)
+				if (theProject.Analysis == DirectionType.PeakDirectionOnly)
 				{
 					this.cboAnalysisType.Text = "Peak Direction";
 				}
@@ -680,7 +680,7 @@ namespace Artplan
 				{
 					this.cboStudyPeriod.Text = "Kother";
 				}
-				else if (theProject.Period == StudyPeriod.DirHrDemandV)
+				else if (theProject.Period == StudyPeriod.PeakHour)
 				{
 					this.cboStudyPeriod.Text = "Dir Hr Demand Vol";
 				}
@@ -822,11 +822,11 @@ namespace Artplan
 			}
 			else if (cboModalAnalysis.Text == "Multimodal")
 			{
-				theProject.Mode = ModeType.MM;
+				theProject.Mode = ModeType.Multimodal;
 			}
 			else if (cboModalAnalysis.Text == "Isolated Signal Only")
 			{
-				theProject.Mode = ModeType.Iso;
+				theProject.Mode = ModeType.StartOver;
 			}
 
             // The main window's navigation buttons depend on the analysis mode, so they are
@@ -854,7 +854,7 @@ namespace Artplan
             }
             else if (cboStudyPeriod.Text == "Dir Hr Demand Vol")
             {
-                theProject.Period = StudyPeriod.DirHrDemandV;
+                theProject.Period = StudyPeriod.PeakHour;
             }
 
             // The K factor is reset to the area default every time the study period is validated.
@@ -902,7 +902,7 @@ namespace Artplan
 		{
 			if (cboAnalysisType.Text == "Peak Direction")
 			{
-				theProject.Analysis = DirectionType.Peak;
+				theProject.Analysis = DirectionType.PeakDirectionOnly;
 				return;
 			}
 

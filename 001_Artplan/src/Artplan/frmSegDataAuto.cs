@@ -81,7 +81,7 @@ namespace Artplan
             // shows up as the invalid input message.
             switch (project.Period)
             {
-                case StudyPeriod.StandardK:
+                case StudyPeriod.Standard:
                     updnKfactor.Minimum = Convert.ToDecimal(9.0);
                     updnKfactor.Maximum = Convert.ToDecimal(15.0);
                     updnKfactor.Enabled = false;
@@ -89,7 +89,7 @@ namespace Artplan
                     dgvSegData.Columns["HrlyVol"].ReadOnly = true;
 
                     break;
-                case StudyPeriod.Kother:
+                case StudyPeriod.Otherk:
                     updnKfactor.Minimum = Convert.ToDecimal(1.0);
                     updnKfactor.Maximum = Convert.ToDecimal(15.0);
                     updnKfactor.Enabled = true;
@@ -112,7 +112,7 @@ namespace Artplan
                     break;
             }
 
-            if (project.Mode == Mode.Planning)
+            if (project.Mode == ModeType.StartOver)
             {
                 lblArtLen2.Visible = false;
                 lblArtLen.Visible = false;
@@ -138,7 +138,7 @@ namespace Artplan
             List<SegmentData> tempSegLength = segments;
             if (tempSegLength == null || arterials[0].TotalSegs == 0)
             {
-                if (project.Analysis == AnalysisType.Auto)
+                if (project.Mode == ModeType.Auto)
                 {
                     // Empty study: for an auto analysis a single row of area and class defaults is
                     // shown, with hourly volume = default AADT × K × D. The constructor ignores

@@ -283,10 +283,10 @@ namespace Artplan
                     {
                         this.dgvSegDataMM.Rows[i - 1].Cells[8].Value = "Wide";
                     }
-                    else if ((int)_SegDataMM[i].SidewalkSep == (int)SidewalkSeparation.noSW)
+                    else if ((int)_SegDataMM[i].SidewalkSep == (int)SidewalkSeparation.None)
                     {
-                        // noSW is shown as an empty cell, and fillUnsavedMMData turns an empty
-                        // cell back into noSW.
+                        // None is shown as an empty cell, and fillUnsavedMMData turns an empty
+                        // cell back into None.
                         dgvSegDataMM.Rows[i - 1].Cells[8].Value = null;
 
                     }
@@ -418,10 +418,10 @@ namespace Artplan
 
                     _SegDataMM[i].SidewalkExists = Convert.ToBoolean(dgvSegDataMM.Rows[i - 1].Cells[7].Value);
 
-                    // The cell is empty when the sidewalk is unchecked, which is stored as noSW.
+                    // The cell is empty when the sidewalk is unchecked, which is stored as None.
                     if (dgvSegDataMM.Rows[i - 1].Cells[8].Value == null)
                     {
-                        _SegDataMM[i].SidewalkSep = SidewalkSeparation.noSW;
+                        _SegDataMM[i].SidewalkSep = SidewalkSeparation.None;
                     }
                     else if (dgvSegDataMM.Rows[i - 1].Cells[8].Value.ToString() == "Adjacent")
                     {
@@ -880,7 +880,7 @@ namespace Artplan
             {
                 if (dgvSegDataMM.Rows[e.RowIndex].Cells[8].Value == null)
                 {
-                    _SegDataMM[(e.RowIndex + 1)].SidewalkSep = SidewalkSeparation.noSW;
+                    _SegDataMM[(e.RowIndex + 1)].SidewalkSep = SidewalkSeparation.None;
                 }
                 else if (dgvSegDataMM.Rows[e.RowIndex].Cells[8].Value.ToString() == "Adjacent")
                 {

@@ -75,9 +75,9 @@ namespace Artplan
             this.segmentsMM = segmentsMM;
             this.serviceVolumes = serviceVolumes;
             this.serviceVolumesMM = serviceVolumesMM;
-            // Bicycle, pedestrian and bus tables are offered only for automobile-mode projects. In
-            // other modes only the automobile table can be chosen.
-            if (this.project.Mode == ProjectModes.Auto)
+            // Bicycle, pedestrian and bus tables are offered only for multimodal projects, the only
+            // mode that computes them. In other modes only the automobile table can be chosen.
+            if (this.project.Mode == ModeType.Multimodal)
             {
                 this.radBikeSerVol.Enabled = true;
                 this.radPedSerVol.Enabled = true;
@@ -133,7 +133,7 @@ namespace Artplan
                                 // For an hourly study period, both-direction and daily tables
                                 // always show "N/A", even where the peak direction has a number or
                                 // a marker.
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "**";
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "**";
@@ -148,7 +148,7 @@ namespace Artplan
                             else if (pkDirVol[row, col] == ConstantTable.GetInt(19))
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "***";
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "***";
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "***";
@@ -163,7 +163,7 @@ namespace Artplan
                             else
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = pkDirVol[row, col];
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = bothDirVol[row, col];
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = aadt[row, col];
@@ -222,7 +222,7 @@ namespace Artplan
                             if (pkDirVol[row, col] == ConstantTable.GetInt(21))
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "**";
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "**";
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "**";
@@ -242,7 +242,7 @@ namespace Artplan
                                 if (pkDirVol[row, col - 1] == ConstantTable.GetInt(19) || pkDirVol[row, col - 1] == ConstantTable.GetInt(262))
                                 {
                                     this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "***";
-                                    if (this.project.Period != StudyPeriods.Hour)
+                                    if (this.project.Period != StudyPeriod.PeakHour)
                                     {
                                         this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "***";
                                         this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "***";
@@ -264,7 +264,7 @@ namespace Artplan
                                     // study period is an hour, the other two tables show "N/A"
                                     // here like everywhere else.
                                     this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "> " + this.dgvPkDir.Rows[row - 1].Cells[col - 2].Value;
-                                    if (this.project.Period != StudyPeriods.Hour)
+                                    if (this.project.Period != StudyPeriod.PeakHour)
                                     {
                                         this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "> " + this.dgvBothDir.Rows[row - 1].Cells[col - 2].Value;
                                         this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "> " + this.dgvAADT.Rows[row - 1].Cells[col - 2].Value;
@@ -279,7 +279,7 @@ namespace Artplan
                             else if (pkDirVol[row, col] == ConstantTable.GetInt(262))
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "****";
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "****";
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "****";
@@ -294,7 +294,7 @@ namespace Artplan
                             else
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = pkDirVol[row, col];
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = bothDirVol[row, col];
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = aadt[row, col];
@@ -334,7 +334,7 @@ namespace Artplan
                             if (pkDirVol[row, col] == ConstantTable.GetInt(21))
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "**";
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "**";
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "**";
@@ -354,7 +354,7 @@ namespace Artplan
                                 if (pkDirVol[row, col - 1] == ConstantTable.GetInt(19))
                                 {
                                     this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "***";
-                                    if (this.project.Period != StudyPeriods.Hour)
+                                    if (this.project.Period != StudyPeriod.PeakHour)
                                     {
                                         this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "***";
                                         this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "***";
@@ -369,7 +369,7 @@ namespace Artplan
                                 else
                                 {
                                     this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = "> " + this.dgvPkDir.Rows[row - 1].Cells[col - 2].Value;
-                                    if (this.project.Period != StudyPeriods.Hour)
+                                    if (this.project.Period != StudyPeriod.PeakHour)
                                     {
                                         this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = "> " + this.dgvBothDir.Rows[row - 1].Cells[col - 2].Value;
                                         this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = "> " + this.dgvAADT.Rows[row - 1].Cells[col - 2].Value;
@@ -384,7 +384,7 @@ namespace Artplan
                             else
                             {
                                 this.dgvPkDir.Rows[row - 1].Cells[col - 1].Value = pkDirVol[row, col];
-                                if (this.project.Period != StudyPeriods.Hour)
+                                if (this.project.Period != StudyPeriod.PeakHour)
                                 {
                                     this.dgvBothDir.Rows[row - 1].Cells[col - 1].Value = bothDirVol[row, col];
                                     this.dgvAADT.Rows[row - 1].Cells[col - 1].Value = aadt[row, col];
