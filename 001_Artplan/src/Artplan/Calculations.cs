@@ -204,7 +204,7 @@ namespace Artplan
                     BicycleCalculations.AccumulateBikeScores(ref BikeScores, SegMM[i].BikeLinkPoints, Seg[i].Length);
                     BicycleCalculations.AccumulateSidePathScores(ref BikeSidePathScores, SegMM[i].BikeSidePathPoints, Seg[i].Length);
                     LosCalculator3.AccumulateSegmentTotals(ref PedScores, SegMM[i].PedLinkPoints, Seg[i].Length);
-                    LosCalculator2.AccumulateWeighted(ref BusScoreSum, SegMM[i].BusPoints, Seg[i].Length + Int[i].Width);
+                    LosCalculator.AddWeightedValue(ref BusScoreSum, SegMM[i].BusPoints, Seg[i].Length + Int[i].Width);
                 } /* END IF MULTIMODAL */
             }
 
