@@ -149,6 +149,7 @@ class HighplanXmlFile
 
                         case "NumberOfLns":
                             segdata.NumLanesTot = reader.ReadElementContentAsInt();
+                            segdata.NumLanesDir = segdata.NumLanesTot / 2;
                             break;
 
                         case "Terrain":
@@ -264,21 +265,20 @@ class HighplanXmlFile
                             // The first attribute is the zero-based segment id written as "id".
                             // The last id read decides TotalSegs below.
                             seg_id = Convert.ToInt32(reader.GetAttribute(0));
+                            // Both lists grow by one entry for each SEGMENT, so segList[seg_id]
+                            // exists before its fields are set, and intList already holds entries
+                            // for the INTERSECTION ids read later. intList gains entries only here
+                            // and at the end, where the facility's last end is added.
+                            sd = new SegmentData();
+                            segList.Add(sd);
+
+                            id = new IntersectionData();
+                            intList.Add(id);
                             while (reader.Read())
                             {
                                 if (reader.NodeType == System.Xml.XmlNodeType.EndElement &&
                                     reader.Name == "SEGMENT")
                                     break;
-                                // Both lists grow by one entry for every node visited inside a
-                                // SEGMENT, whitespace and end tags included. This way
-                                // segList[seg_id] exists before its fields are set, and intList
-                                // already holds entries for the INTERSECTION ids read later.
-                                // intList gains entries only here.
-                                sd = new SegmentData();
-                                segList.Add(sd);
-
-                                id = new IntersectionData();
-                                intList.Add(id);
 
                                 switch (reader.Name)
                                 {
@@ -309,6 +309,10 @@ class HighplanXmlFile
                                             segList[seg_id].Terrain = TerrainCategory.Level;
                                         else
                                             segList[seg_id].Terrain = TerrainCategory.Rolling;
+                                        break;
+
+                                    case "LTimpact":
+                                        segList[seg_id].LtImpact = reader.ReadElementContentAsString() == "Yes";
                                         break;
 
                                     case "PassLnYN":
@@ -407,6 +411,8 @@ class HighplanXmlFile
             // Counts segments as last id + 1, which holds when the ids run 0..n-1 in file order.
             HighwayData.TotalSegs = seg_id + 1;
             HighwayData.TotalInts = intID;
+            // CalcsTwoLaneFacility reads intList[TotalSegs], the facility's downstream end.
+            intList.Add(new IntersectionData());
         }
     }
 

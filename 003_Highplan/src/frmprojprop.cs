@@ -922,6 +922,7 @@ namespace Highplan
 			this.cboClass.TabIndex = 17;
 			this.cboClass.Text = "1";
 			this.cboClass.Visible = false;
+			this.cboClass.SelectedIndexChanged += new System.EventHandler(this.cboClass_SelectedIndexChanged);
 			// 
 			// lblClass
 			// 

@@ -240,7 +240,7 @@ namespace Highplan
 							CloseAllScreens();
 							//reset CharDataInputValues & HighwayDataValues to defaults. 
 							theProjectData = new ProjectData();
-							theProjectData = new ProjectData();
+							theSegmentList = new List<SegmentData>();
 							// The highway class default is looked up by the default area type, so
 							// these two defaults must stay consistent.
 							theHighwayData = new HighwayData(ParmRanges.AnalTypeDefault, ParmRanges.AreaTypeDefault,
@@ -295,6 +295,7 @@ namespace Highplan
 									theHighwayData = new HighwayData(ParmRanges.AnalTypeDefault, ParmRanges.AreaTypeDefault,
 											ParmRanges.HighwayClassDefault[(int)ParmRanges.AreaTypeDefault]);
 									theSegmentData = new SegmentData();
+									theSegmentList = new List<SegmentData>();
 									theIntersectList = new List<IntersectionData>();
 
 									ProjectData.FileName = openIt.FileName;
