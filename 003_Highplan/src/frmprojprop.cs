@@ -329,8 +329,10 @@ namespace Highplan
 		/// <param name="e"></param>
 		private void cboAreaType_Validated(object sender, System.EventArgs e)
 		{
-            // Validated runs each time the combo loses focus, whether or not the area changed, so
-            // the resets below also happen for an unchanged area.
+            // Validated runs each time the combo loses focus, and under Mono for every control when
+            // the form closes, so the old area is kept and the resets below happen only on a real
+            // change; otherwise each screen change would replace an opened project's data.
+            AreaType area = ms.Area;
             if (cboAreaType.Text == "Large/Other Urbanized")
             {
                 ms.Area = AreaType.LargeUrbanized;
@@ -347,6 +349,8 @@ namespace Highplan
             {
                 ms.Area = AreaType.RuralUndeveloped;
             }                       
+            if (ms.Area == area)
+                return;
             
             // The class derived from the area replaces any class chosen in cboClass, and the combo
             // is moved to match it.
@@ -366,6 +370,8 @@ namespace Highplan
         /// <param name="e"></param>
         private void cboStudyPeriod_Validated(object sender, EventArgs e)
         {
+            // As for the area, the warning and the K reset below come only with a real change.
+            StudyPeriod period = ms.Period;
             if (cboStudyPeriod.Text == "Standard K")
             {
                 ms.Period = StudyPeriod.StandardK;
@@ -373,17 +379,18 @@ namespace Highplan
             else if (cboStudyPeriod.Text == "Kother")
             {
                 ms.Period = StudyPeriod.Kother;
-                // The warning appears every time the combo is left with Kother selected, not only
-                // on the first selection.
                 string message = "By selecting the Kother study period, PELTELIN may require justification for its use.\r\n\r\nSpecify the actual study period in the 'Notes' field.";
-                MessageBox.Show(message, "Input Data Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (period != StudyPeriod.Kother)
+                    MessageBox.Show(message, "Input Data Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else if (cboStudyPeriod.Text == "Dir Hr Demand Vol")
             {
                 ms.Period = StudyPeriod.PeakHour;
             }
 
-            // The K factor is reset to the area default for every study period, overwriting any
+            if (ms.Period == period)
+                return;
+            // The K factor is reset to the area default for every new study period, overwriting any
             // value already in mt. KfactDefault is indexed by the numeric value of AreaType, so
             // its order must follow that enum. The default branch covers RuralUndeveloped and any
             // other value.
