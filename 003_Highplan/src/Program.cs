@@ -1,5 +1,9 @@
 using System;
 using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+
+// The tests read and write project files through HighplanXmlFile, as the main window does.
+[assembly: InternalsVisibleTo("Tests")]
 
 internal static class Launcher
 {
