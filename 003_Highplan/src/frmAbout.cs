@@ -22,9 +22,13 @@ namespace Highplan
             lblProgramVersion.Text = "Version Date: " + ParmRanges.VersionDate;
         }
 
+        /// <summary>
+        /// Closed rather than disposed here: under Mono a dialog disposed inside its own modal
+        /// loop leaves the main window disabled.
+        /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         protected override void Dispose(bool disposing)
@@ -83,7 +87,7 @@ namespace Highplan
             // 
             this.label2.AutoSize = true;
             this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold);
-            this.label2.Location = new System.Drawing.Point(180, 168);
+            this.label2.Location = new System.Drawing.Point(100, 168);
             this.label2.Text = "Copyright © 2001, 2003, 2007, 2009, 2011";
             // 
             // lblProgramAuthors

@@ -485,7 +485,9 @@ namespace Highplan
 		// Exit
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Application.Exit();
+			// Closing the main window asks to save (FormClosing) and then ends the program
+			// (FormClosed); under Mono the save prompt cannot show once Application.Exit has begun.
+			Close();
 		}
 
 		// Paste - under construction
