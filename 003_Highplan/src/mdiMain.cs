@@ -240,7 +240,7 @@ namespace Highplan
 							CloseAllScreens();
 							//reset CharDataInputValues & HighwayDataValues to defaults. 
 							theProjectData = new ProjectData();
-							theProjectData = new ProjectData();
+							theSegmentList = new List<SegmentData>();
 							// The highway class default is looked up by the default area type, so
 							// these two defaults must stay consistent.
 							theHighwayData = new HighwayData(ParmRanges.AnalTypeDefault, ParmRanges.AreaTypeDefault,
@@ -295,6 +295,7 @@ namespace Highplan
 									theHighwayData = new HighwayData(ParmRanges.AnalTypeDefault, ParmRanges.AreaTypeDefault,
 											ParmRanges.HighwayClassDefault[(int)ParmRanges.AreaTypeDefault]);
 									theSegmentData = new SegmentData();
+									theSegmentList = new List<SegmentData>();
 									theIntersectList = new List<IntersectionData>();
 
 									ProjectData.FileName = openIt.FileName;
@@ -484,7 +485,9 @@ namespace Highplan
 		// Exit
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Application.Exit();
+			// Closing the main window asks to save (FormClosing) and then ends the program
+			// (FormClosed); under Mono the save prompt cannot show once Application.Exit has begun.
+			Close();
 		}
 
 		// Paste - under construction
