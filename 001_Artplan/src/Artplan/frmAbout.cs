@@ -28,9 +28,9 @@ namespace Artplan
 
     private void btnOK_Click(object sender, System.EventArgs e)
     {
-      // Disposing the form also closes it; the components container is released by the Dispose
-      // override below.
-      Dispose();
+      // Closing ends the modal loop, which gives the main window back its input; disposing the
+      // shown dialog instead leaves the main window disabled under Mono.
+      Close();
     }
 
     protected override void Dispose(bool disposing)

@@ -379,8 +379,14 @@ namespace Artplan
         {
             try
             {
-                // Validate commits the pending edit in the focused control to the data objects.
-                Validate();
+                // Taking the focus off the open screen's control raises its Validated event, which
+                // commits the edit to the data objects.
+                Control focused = (ActiveMdiChild != null) ? ActiveMdiChild.ActiveControl : null;
+                if (focused != null)
+                {
+                    ActiveMdiChild.SelectNextControl(focused, true, true, true, true);
+                    focused.Focus();
+                }
                 ProjectFileReader writer = new ProjectFileReader();
                 writer.SaveResults(fileName, false, theProjectData, theArtData, theIntList, theSegList, theSegMMList,
                                    theServiceVolumes, theServiceVolumesMM);
@@ -528,7 +534,7 @@ namespace Artplan
             tsbNext.Click += (sender, e) => StepScreen(1);
             tsScreenNavigation.Items.Add(tsbNext);
 
-            ClientSize = new Size(900, 600);
+            ClientSize = new Size(1080, 680);
             Controls.Add(tsScreenNavigation);
             Controls.Add(toolStrip);
             Controls.Add(menuStrip);
