@@ -42,7 +42,7 @@ namespace Artplan
         private ToolStripMenuItem viewMenu;
         private ToolStripMenuItem helpMenu;
         private ToolStrip toolStrip;
-        private ToolStripTextBox tsFileName;
+        private ToolStripLabel tsFileName;
         private ToolStrip tsScreenNavigation;
         private ToolStripButton tsbBack;
         private ToolStripButton tsbNext;
@@ -493,7 +493,7 @@ namespace Artplan
             viewMenu = new ToolStripMenuItem("&View");
             helpMenu = new ToolStripMenuItem("&Help");
             toolStrip = new ToolStrip();
-            tsFileName = new ToolStripTextBox();
+            tsFileName = new ToolStripLabel();
             tsScreenNavigation = new ToolStrip();
             tsbBack = new ToolStripButton("<<--");
             tsbNext = new ToolStripButton("-->>");
@@ -512,10 +512,6 @@ namespace Artplan
             toolStrip.Items.Add(new ToolStripButton("Open", null, FileOpen));
             toolStrip.Items.Add(new ToolStripButton("Save", Properties.Resources.Save, FileSave));
             tsFileName.Alignment = ToolStripItemAlignment.Right;
-            tsFileName.BackColor = SystemColors.Info;
-            tsFileName.ReadOnly = true;
-            tsFileName.Size = new Size(450, 25);
-            tsFileName.TextBoxTextAlign = HorizontalAlignment.Right;
             toolStrip.Items.Add(tsFileName);
 
             tsScreenNavigation.Dock = DockStyle.Bottom;
