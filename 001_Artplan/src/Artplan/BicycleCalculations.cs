@@ -31,10 +31,11 @@ namespace Artplan
         {
             double flow = Math.Max(volume, 4.0 * numLanes);
             double propParking = CalculationsMM.PropOnStreetParkingOccupied(onStreetParking, parkingActivity);
+            double widthOutsideLane = CalculationsMM.WidthOutsideLane(outsideLaneWidth, numOutsideLaneWidth);
             double widthBikeLane = bikeLane ? BikeLaneWidth : 0.0;
-            double widthShoulder = CalculationsMM.WidthShoulder(onStreetParking);
-            double widthTotal = CalculationsMM.WidthTotal(propParking, CalculationsMM.WidthOutsideLane(outsideLaneWidth, numOutsideLaneWidth),
-                                                          widthBikeLane, widthShoulder);
+            double widthTotal = CalculationsMM.WidthTotal(propParking, widthOutsideLane, widthBikeLane, CalculationsMM.WidthShoulder(onStreetParking));
+            // The shoulder counts only where WidthTotal counted it, that is without occupied parking.
+            double widthShoulder = widthTotal - widthOutsideLane - widthBikeLane;
             double widthVolume = CalculationsMM.WidthEffectiveTotal(flow, median, widthTotal);
             // Bike lane and shoulder narrower than 4 ft together do not add to the effective width.
             double widthEffective;
@@ -84,7 +85,8 @@ namespace Artplan
         /// <summary>
         /// Scores a side path along the link: the link model's speed term, lessened by the width
         /// between path and roadway as the link model's width term does. A link without a side path
-        /// gets the not-applicable value and is not counted.
+        /// gets the not-applicable value and is not counted. Only the path along the link is scored,
+        /// so crossing (false from every caller) changes nothing.
         /// </summary>
         public static double BicycleSidePathSegLOSPoints(bool crossing, double runSpeed, bool sidePathExists, double sidePathSeparation)
         {
