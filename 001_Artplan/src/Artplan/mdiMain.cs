@@ -167,7 +167,7 @@ namespace Artplan
         {
             if (!PrepareScreen(ResultsMMScreen))
                 return;
-            Calculations.CalcResults(ref theProjectData, ref theArtData, ref theIntList, ref theSegList, ref theSegMMList);
+            CalcResults();
             ShowScreen(new frmResultsMM(theArtData, theIntList, theSegMMList), "Multimodal LOS Results");
         }
 
@@ -194,9 +194,24 @@ namespace Artplan
             {
                 Calculations.ServiceVolsSignalOnly(theProjectData, theArtData, theIntList, theSegList, ref theServiceVolumes);
             }
-            Calculations.CalcResults(ref theProjectData, ref theArtData, ref theIntList, ref theSegList, ref theSegMMList);
+            CalcResults();
             ShowScreen(new frmServiceVols(theProjectData, theArtData, theIntList, theSegList, theSegMMList,
                                           theServiceVolumes, theServiceVolumesMM), "Service Volumes");
+        }
+
+        /// <summary>
+        /// The calculation flags intersections over capacity and left-turn queues longer than
+        /// their bays; both are reported here.
+        /// </summary>
+        private void CalcResults()
+        {
+            Calculations.CalcResults(ref theProjectData, ref theArtData, ref theIntList, ref theSegList, ref theSegMMList);
+            if (Calculations.OverVCMessage)
+                MessageBox.Show("At least one intersection is over capacity, so the arterial is at LOS F.",
+                                "ARTPLAN", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (Calculations.LTMessage)
+                MessageBox.Show("At least one left-turn queue is longer than its bay.",
+                                "ARTPLAN", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void CloseAllScreens()
