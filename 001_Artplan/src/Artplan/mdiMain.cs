@@ -42,7 +42,7 @@ namespace Artplan
         private ToolStripMenuItem viewMenu;
         private ToolStripMenuItem helpMenu;
         private ToolStrip toolStrip;
-        private ToolStripTextBox tsFileName;
+        private ToolStripLabel tsFileName;
         private ToolStrip tsScreenNavigation;
         private ToolStripButton tsbBack;
         private ToolStripButton tsbNext;
@@ -167,7 +167,7 @@ namespace Artplan
         {
             if (!PrepareScreen(ResultsMMScreen))
                 return;
-            Calculations.CalcResults(ref theProjectData, ref theArtData, ref theIntList, ref theSegList, ref theSegMMList);
+            CalcResults();
             ShowScreen(new frmResultsMM(theArtData, theIntList, theSegMMList), "Multimodal LOS Results");
         }
 
@@ -194,9 +194,24 @@ namespace Artplan
             {
                 Calculations.ServiceVolsSignalOnly(theProjectData, theArtData, theIntList, theSegList, ref theServiceVolumes);
             }
-            Calculations.CalcResults(ref theProjectData, ref theArtData, ref theIntList, ref theSegList, ref theSegMMList);
+            CalcResults();
             ShowScreen(new frmServiceVols(theProjectData, theArtData, theIntList, theSegList, theSegMMList,
                                           theServiceVolumes, theServiceVolumesMM), "Service Volumes");
+        }
+
+        /// <summary>
+        /// The calculation flags intersections over capacity and left-turn queues longer than
+        /// their bays; both are reported here.
+        /// </summary>
+        private void CalcResults()
+        {
+            Calculations.CalcResults(ref theProjectData, ref theArtData, ref theIntList, ref theSegList, ref theSegMMList);
+            if (Calculations.OverVCMessage)
+                MessageBox.Show("At least one intersection is over capacity, so the arterial is at LOS F.",
+                                "ARTPLAN", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (Calculations.LTMessage)
+                MessageBox.Show("At least one left-turn queue is longer than its bay.",
+                                "ARTPLAN", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         private void CloseAllScreens()
@@ -379,8 +394,14 @@ namespace Artplan
         {
             try
             {
-                // Validate commits the pending edit in the focused control to the data objects.
-                Validate();
+                // Taking the focus off the open screen's control raises its Validated event, which
+                // commits the edit to the data objects.
+                Control focused = (ActiveMdiChild != null) ? ActiveMdiChild.ActiveControl : null;
+                if (focused != null)
+                {
+                    ActiveMdiChild.SelectNextControl(focused, true, true, true, true);
+                    focused.Focus();
+                }
                 ProjectFileReader writer = new ProjectFileReader();
                 writer.SaveResults(fileName, false, theProjectData, theArtData, theIntList, theSegList, theSegMMList,
                                    theServiceVolumes, theServiceVolumesMM);
@@ -487,7 +508,7 @@ namespace Artplan
             viewMenu = new ToolStripMenuItem("&View");
             helpMenu = new ToolStripMenuItem("&Help");
             toolStrip = new ToolStrip();
-            tsFileName = new ToolStripTextBox();
+            tsFileName = new ToolStripLabel();
             tsScreenNavigation = new ToolStrip();
             tsbBack = new ToolStripButton("<<--");
             tsbNext = new ToolStripButton("-->>");
@@ -506,10 +527,6 @@ namespace Artplan
             toolStrip.Items.Add(new ToolStripButton("Open", null, FileOpen));
             toolStrip.Items.Add(new ToolStripButton("Save", Properties.Resources.Save, FileSave));
             tsFileName.Alignment = ToolStripItemAlignment.Right;
-            tsFileName.BackColor = SystemColors.Info;
-            tsFileName.ReadOnly = true;
-            tsFileName.Size = new Size(450, 25);
-            tsFileName.TextBoxTextAlign = HorizontalAlignment.Right;
             toolStrip.Items.Add(tsFileName);
 
             tsScreenNavigation.Dock = DockStyle.Bottom;
@@ -528,7 +545,7 @@ namespace Artplan
             tsbNext.Click += (sender, e) => StepScreen(1);
             tsScreenNavigation.Items.Add(tsbNext);
 
-            ClientSize = new Size(900, 600);
+            ClientSize = new Size(1080, 680);
             Controls.Add(tsScreenNavigation);
             Controls.Add(toolStrip);
             Controls.Add(menuStrip);
