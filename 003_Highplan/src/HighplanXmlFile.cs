@@ -91,6 +91,10 @@ class HighplanXmlFile
                         case "Comment":
                             projdata.UserNotes = reader.ReadElementContentAsString();
                             break;
+
+                        case "PassLaneConstraint":
+                            projdata.PassLaneConstraint = reader.ReadElementContentAsString() == "Yes";
+                            break;
                     }
                 }
             }
@@ -464,6 +468,8 @@ class HighplanXmlFile
         writer.WriteElementString("Date", projdata.AnalDate.ToString());
         writer.WriteElementString("Agency", projdata.Agency);
         writer.WriteElementString("Comment", projdata.UserNotes);
+        // The constraint changes the two-lane results, so it goes with the project.
+        writer.WriteElementString("PassLaneConstraint", projdata.PassLaneConstraint ? "Yes" : "No");
 
         if (projdata.Period == StudyPeriod.StandardK)
             writer.WriteElementString("PeriodID", "Standard K");

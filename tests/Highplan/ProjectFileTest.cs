@@ -79,7 +79,11 @@ namespace Tests.Highplan
             ProjectData project = NewProject(type);
             project.HwyName = "SR 20";
             project.Class = 2;
+            project.PassLaneConstraint = false;
             seg.LtImpact = true;
+            // Only a two-lane segment has a passing lane.
+            seg.IsPassingLane = type == AnalysisType.TwoLaneSegment;
+            seg.PassLaneLength = 1.5;
             if (type == AnalysisType.TwoLaneFacility)
             {
                 DataSetInitializer.AddFacilitySegment(project.Area, highway, segs, ints);
@@ -102,11 +106,11 @@ namespace Tests.Highplan
             new HighplanXmlFile().ReadProjectFile(file, ref project2, ref highway2, seg2, segs2, ints2);
             File.Delete(file);
 
-            AssertSame(project, project2, "HwyName", "Dir", "Area", "Class", "AnalType", "Period");
+            AssertSame(project, project2, "HwyName", "Dir", "Area", "Class", "AnalType", "Period", "PassLaneConstraint");
             AssertSame(highway, highway2, "Kfactor", "Dfactor", "PHF", "PctHeavyVeh", "LocAdjFactor", "BaseCapacity");
             // A facility keeps its segment data in the lists alone.
             if (type != AnalysisType.TwoLaneFacility)
-                AssertSame(seg, seg2, "NumLanesTot", "NumLanesDir", "Terrain", "FFSpeed", "Length", "LtImpact", "AADT", "PctNoPassZone");
+                AssertSame(seg, seg2, "NumLanesTot", "NumLanesDir", "Terrain", "FFSpeed", "Length", "LtImpact", "AADT", "PctNoPassZone", "IsPassingLane");
             Assert.Equal(segs.Count, segs2.Count);
             Assert.Equal(ints.Count, ints2.Count);
             for (int i = 0; i < segs.Count; i++)
