@@ -1087,6 +1087,7 @@ namespace Highplan
 					mdiMain.theMain.tsbSep3Visible = false;
 					mdiMain.theMain.tsbSep4Visible = false;
 					mdiMain.theMain.tsbLOSEnable = true;
+					mdiMain.theMain.MenuItemHighwayData.Visible = true;
 					break;
 
 				//  only thing to do is hide the SegIntData, LOSresults tabs
@@ -1099,6 +1100,9 @@ namespace Highplan
 					mdiMain.theMain.tsbSep3Visible = true;
 					mdiMain.theMain.tsbSep4Visible = true;
 					mdiMain.theMain.tsbLOSEnable = false;
+					// The segment screen cannot show a facility, so the View menu hides it as the
+					// navigation bar does.
+					mdiMain.theMain.MenuItemHighwayData.Visible = false;
 					break;
 			}
 		}
