@@ -477,6 +477,13 @@ namespace Freeplan
                         Segs[i].DemandVeh = Convert.ToInt32(Segs[i].AdjDemandVeh * Fwy.PHF * Fwy.LocAdjFact);
                     }
 #endregion
+                    // The segment's own exiting flow, read by its diverge analysis and by the ramp
+                    // searches of its neighbours.
+                    if (Segs[i].SegTypeInput != SegmentType.OnRamp)
+                    {
+                        Segs[i].OffRamp[0].AdjDemandVeh = Convert.ToInt32(Segs[i].OffRamp[0].DemandVeh * Segs[i].OffRamp[0].DemandAdjFact / (Fwy.PHF * Fwy.LocAdjFact));
+                        Segs[i].OffRamp[0].AdjDemandPC = Segs[i].OffRamp[0].AdjDemandVeh / CalcHeavyVehFactor(Segs[i].OffRamp[0].PctHV, Segs[i].Terrain);
+                    }
                     Segs[i].AdjDemandPC = Segs[i].AdjDemandVeh / CalcHeavyVehFactor(Segs[i].PctHV, Segs[i].Terrain);
                 }
 #endregion
