@@ -8,8 +8,8 @@ using Freeplan;
 class ProjectFileIO
 {
     /// <summary>
-    /// Fills the passed-in objects from a project file. Segments are appended to segData, which is
-    /// never cleared here, and values absent from the file keep whatever the caller set.
+    /// Fills the passed-in objects from a project file. segData is emptied first and holds the file's
+    /// segments; other values absent from the file keep whatever the caller set.
     /// </summary>
     public void ReadProject(string filename, ref ProjectData projData, ref FreewayData fwyData, ref List<SegmentData> segData)
     {
@@ -17,6 +17,7 @@ class ProjectFileIO
         // With no resolver, external DTDs and entities named in the file are not fetched.
         reader.XmlResolver = null;
         int iSeg = -1;
+        segData.Clear();
 
         // Parse the file and read each of the nodes.
         while (reader.Read())
@@ -94,7 +95,7 @@ class ProjectFileIO
                         case "To":
                             fwyData.To = reader.ReadElementContentAsString();
                             break;
-                        case "NumberofSegments":
+                        case "NumberOfSegments":
                             fwyData.TotalSegs = reader.ReadElementContentAsInt();
                             break;
                         case "FwdDirection":
@@ -208,6 +209,8 @@ class ProjectFileIO
                             else if (keyString == "On-Ramp" || keyString == "On Ramp") { segData[iSeg].SegTypeInput = SegmentType.OnRamp; }
                             else if (keyString == "Off-Ramp" || keyString == "Off Ramp") { segData[iSeg].SegTypeInput = SegmentType.OffRamp; }
                             else if (keyString == "Toll Plaza") { segData[iSeg].SegTypeInput = SegmentType.TollPlaza; }
+                            // As the segment grid sets it; the calculation refines it from here.
+                            segData[iSeg].SegTypeAnalysis = segData[iSeg].SegTypeInput;
                             break;
                         case "WeavingType":
                             // WeaveInputs exists only after a "Weaving" SegmentType has been read,
@@ -216,6 +219,9 @@ class ProjectFileIO
                             break;
                         case "ShortLength":
                             segData[iSeg].WeaveInputs.WeaveDist = reader.ReadElementContentAsInt();
+                            break;
+                        case "RampToRampProp":
+                            segData[iSeg].WeaveInputs.RampToRampProp = reader.ReadElementContentAsDouble();
                             break;
                         case "NumWeaveLanes":
                             string numLanes = reader.ReadElementContentAsString();
@@ -430,7 +436,7 @@ class ProjectFileIO
         reader.Close();
 
         // The segment count comes from the number of "To" elements read, not from the stored
-        // NumberofSegments value. With no segments this gives 0.
+        // NumberOfSegments value. With no segments this gives 0.
         fwyData.TotalSegs = (iSeg + 1);
     }
 
@@ -724,6 +730,7 @@ class ProjectFileIO
                 textWriter.WriteElementString("SegmentType", "Weaving");
                 textWriter.WriteElementString("WeavingType", (segData[i - 1].WeaveInputs.Type == WeaveType.OneSided) ? "OneSide" : "TwoSide");
                 textWriter.WriteElementString("ShortLength", segData[i - 1].WeaveInputs.WeaveDist.ToString());
+                textWriter.WriteElementString("RampToRampProp", segData[i - 1].WeaveInputs.RampToRampProp.ToString());
                 // A one-sided weave uses the freeway-ramp counts and weave lanes, and a two-sided
                 // weave uses the ramp-to-ramp count. The unused fields get "N/A", which the reader
                 // turns into 0.
@@ -763,6 +770,7 @@ class ProjectFileIO
             textWriter.WriteElementString("DemandVeh", Convert.ToString(segData[i - 1].DemandVeh));
             textWriter.WriteElementString("AdjDemandPC", segData[i - 1].AdjDemandPC.ToString("0"));
             textWriter.WriteElementString("NumberOfLanes_Thru", segData[i - 1].NumThruLanes.ToString());
+            textWriter.WriteElementString("NumberOfLanes_Aux", segData[i - 1].NumAuxLanes.ToString());
             textWriter.WriteElementString("PostedSpeed", segData[i - 1].PostedSpeed.ToString());
             textWriter.WriteElementString("FreeFlowSpeed", segData[i - 1].FFSpeed.ToString());
             if (segData[i - 1].Terrain == TerrainType.Level) { textWriter.WriteElementString("Terrain", "Level"); }

@@ -43,8 +43,9 @@ namespace Freeplan
                 return;
             }
 
-            // A .xap with no option opens the project in the main window.
-            if (extension == "xap" && option == "")
+            // A project file (.xfp, as the program saves it, or .xap) with no option opens the
+            // project in the main window.
+            if ((extension == "xap" || extension == "xfp") && option == "")
             {
                 ProjectData.FileName = Args[0];
                 ProjectFileIO fileIO = new ProjectFileIO();
@@ -55,7 +56,7 @@ namespace Freeplan
 
             // With "/R", a single project is computed and saved with results, then the application
             // exits.
-            if (extension == "xap" && option == "/R")
+            if ((extension == "xap" || extension == "xfp") && option == "/R")
             {
                 mdiMain.WriteResultsToXMLfile = true;
                 ProjectData.FileName = Args[0];

@@ -421,6 +421,9 @@ namespace Freeplan
 
                         // create the Segs[i].AdjDemandVeh
                         oldtotveh = Segs[i - 1].AdjDemandVeh;
+                        // Flow that left at an upstream off-ramp or weave exit is not carried on.
+                        if (Segs[i - 1].SegTypeInput == SegmentType.OffRamp | Segs[i - 1].SegTypeInput == SegmentType.Weaving)
+                            oldtotveh -= Segs[i - 1].OffRamp[0].AdjDemandVeh;
                         // Merge: mainline carries upstream demand plus the on-ramp's peak-adjusted
                         // demand. DemandVeh is then backed out by multiplying by PHF and location
                         // factor again, so it rounds rather than matching the input.

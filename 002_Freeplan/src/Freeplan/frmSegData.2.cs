@@ -235,6 +235,7 @@ public partial class frmSegData : System.Windows.Forms.Form
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[6].Value = _segs[Convert.ToInt32(d)].DemandVeh.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[6].Value = _segs[Convert.ToInt32(d)].DemandPC.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[8].Value = _segs[Convert.ToInt32(d)].NumThruLanes.ToString();
+                dgvSegData.Rows[Convert.ToInt32(d)].Cells[9].Value = _segs[Convert.ToInt32(d)].NumAuxLanes.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[10].Value = _segs[Convert.ToInt32(d)].PostedSpeed.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[11].Value = _segs[Convert.ToInt32(d)].FFSpeed.ToString();
 
@@ -560,7 +561,7 @@ public partial class frmSegData : System.Windows.Forms.Form
         }
 
         /// <summary>
-        /// Copies four values when frmRampOverlap.clickOk is set; the grid is not refreshed here.
+        /// Copies four values when frmRampOverlap.clickOk is set; the caller refreshes the grid.
         /// </summary>
         private void ShowRampData(SegmentData objRampAdjSeg, int intSegNumber)
         {
@@ -576,7 +577,7 @@ public partial class frmSegData : System.Windows.Forms.Form
 
         /// <summary>
         /// Opens the editor for the row's stored type. Row 0 and the header row (index -1) are
-        /// excluded by intIndex &gt; 0, and Basic and RampOverlap rows open nothing.
+        /// excluded by intIndex &gt; 0, and Basic rows open nothing.
         /// </summary>
         private void dgvSegData_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -612,6 +613,12 @@ public partial class frmSegData : System.Windows.Forms.Form
                     {
                         frmTollPlazaInputs newData3 = new frmTollPlazaInputs(_segs[e.RowIndex].TollPlaza);
                         UpdateTollPlazaData(newData3.ShowDialog(intIndex, strFromSeg, strToSeg, this), intIndex);
+                    }
+                    else if (_segs[e.RowIndex].SegTypeInput == SegmentType.RampOverlap)
+                    {
+                        frmRampOverlap newData4 = new frmRampOverlap(_segs);
+                        ShowRampData(newData4.ShowDialog(intIndex, strFromSeg, strToSeg, this), intIndex);
+                        UpdateValsInForm();
                     }
                 }
             }

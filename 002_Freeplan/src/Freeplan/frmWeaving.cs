@@ -125,6 +125,7 @@ public class frmWeaving : Form
         this.dgvRampRoadData.Rows[index].Cells[6].Value = this.segments[this.segmentIndex].OffRamp[0].FFS.ToString();
         this.dgvRampRoadData.Rows[index].Cells[7].Value = this.segments[this.segmentIndex].OffRamp[0].PctHV.ToString("0.00");
         this.dgvRampRoadData.Rows[index].Cells[9].Value = this.segments[this.segmentIndex].OffRamp[0].DemandVeh.ToString();
+        this.dgvRampRoadData.Rows[index].Cells[11].Value = this.segments[this.segmentIndex].OffRamp[0].RampAnalysis;
     }
 
     /// <summary>
@@ -200,7 +201,7 @@ public class frmWeaving : Form
     /// </summary>
     private void dgvRampRoadData_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
     {
-        if (this.dgvRampRoadData.Columns[e.ColumnIndex].Name == "colOnRampDemand")
+        if (this.dgvRampRoadData.Columns[e.ColumnIndex].Name == "colOnRDemand")
         {
             if (!InputValidation.IsUnsignedInteger(e.FormattedValue.ToString()))
             {
@@ -401,13 +402,13 @@ public class frmWeaving : Form
             {
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].Style.BackColor = Color.Yellow;
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].ReadOnly = false;
-                this.segments[rowIndex].OffRamp[0].RampAnalysis = true;
+                this.segments[this.segmentIndex].OffRamp[0].RampAnalysis = true;
             }
             else
             {
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].Style.BackColor = Color.Empty;
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].ReadOnly = true;
-                this.segments[rowIndex].OffRamp[0].RampAnalysis = false;
+                this.segments[this.segmentIndex].OffRamp[0].RampAnalysis = false;
             }
         }
         else if (columnIndex == 12)
