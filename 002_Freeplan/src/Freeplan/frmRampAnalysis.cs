@@ -141,8 +141,9 @@ namespace Freeplan
         {
             // Cleared before disposing so callers checking IsOpen see the dialog as closed.
             IsOpen = false;
-            // Disposing the form ends the modal ShowDialog call; OffRamp stays readable afterwards
-            // because it is a separate object.
+            // Closing ends the modal ShowDialog call (under Mono a dialog only disposed leaves its
+            // owner disabled); OffRamp stays readable afterwards because it is a separate object.
+            this.Close();
             this.Dispose();
         }
 

@@ -146,12 +146,13 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// IsOpen is cleared before Dispose. Disposing closes the modal form and lets ShowDialog
-        /// return.
+        /// IsOpen is cleared before Dispose. Closing ends the modal form and lets ShowDialog return;
+        /// under Mono a dialog only disposed leaves its owner disabled.
         /// </summary>
         private void EndDialog()
         {
             IsOpen = false;
+            Close();
             Dispose();
         }
 

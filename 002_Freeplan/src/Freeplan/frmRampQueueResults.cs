@@ -111,6 +111,9 @@ namespace Freeplan
 			// The flag is cleared before Dispose so other code reading IsOpen sees the form as
 			// closed.
 			IsOpen = false;
+			// Under Mono a modal dialog that is only disposed leaves its owner disabled, so it is
+			// closed first.
+			Close();
 			Dispose();
 		}
 		#endregion

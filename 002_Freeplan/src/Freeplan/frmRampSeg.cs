@@ -397,6 +397,9 @@ namespace Freeplan
 			// This runs from the buttons and again from FormClosed, so each step here has to
 			// tolerate running twice.
 			frmRampSeg.IsOpen = false;
+			// Under Mono a modal dialog that is only disposed leaves its owner disabled, so it is
+			// closed first.
+			Close();
 			Dispose();
 		}
 

@@ -212,10 +212,11 @@ namespace Freeplan
         {
             using (SolidBrush b = new SolidBrush(this.dgvResults.RowHeadersDefaultCellStyle.ForeColor))
             {
-                // Row indexes start at 0, so the header shows 1 for the first row.
+                // Row indexes start at 0, so the header shows 1 for the first row. Mono leaves the
+                // inherited font unset, hence the grid's own.
                 int RowNumber = e.RowIndex + 1;
                 e.Graphics.DrawString(RowNumber.ToString(CultureInfo.CurrentUICulture),
-                    e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                    e.InheritedRowStyle.Font ?? dgvResults.Font, b, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 

@@ -1076,6 +1076,9 @@ public partial class frmSegData : System.Windows.Forms.Form
                 dgvSegData.Rows[e.RowIndex].Cells[ColFFSpeed].Value = (Convert.ToInt32(dgvSegData.Rows[e.RowIndex].Cells[ColPostedSpeed].Value) + 5).ToString();
                 _segs[e.RowIndex].FFSpeed = Convert.ToInt32(dgvSegData.Rows[e.RowIndex].Cells[ColFFSpeed].Value);
             }
+            // Mono commits the edited value only after CellValidated, so the copy into _segs runs
+            // again here on the committed value; on .NET this repeats it with the same value.
+            dgvSegData_CellValidated(sender, e);
         }
 
 
@@ -1299,9 +1302,9 @@ public partial class frmSegData : System.Windows.Forms.Form
             using (SolidBrush drawBrush = new SolidBrush(dgvSegData.RowHeadersDefaultCellStyle.ForeColor))
             {
                 // Row numbers are 1-based and drawn into the 55-pixel row header at a fixed offset
-                // of 20 by 4.
+                // of 20 by 4. Mono leaves the inherited font unset, hence the grid's own.
                 int rowNum = e.RowIndex + 1;
-                e.Graphics.DrawString(rowNum.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, drawBrush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString(rowNum.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? dgvSegData.Font, drawBrush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
         }
 

@@ -184,8 +184,10 @@ namespace Freeplan
             // ClickOk and IsOpen are static, so every instance of this dialog shares them.
             ClickOk = true;
             IsOpen = false;
-            // Disposing closes the modal dialog and returns control to ShowDialog.
-            // TollPlazaOutputs is a separate object, so it can still be read afterwards.
+            // Closing ends the modal dialog and returns control to ShowDialog (under Mono a dialog
+            // only disposed leaves its owner disabled). TollPlazaOutputs is a separate object, so
+            // it can still be read afterwards.
+            Close();
             Dispose();
         }
 
@@ -193,6 +195,7 @@ namespace Freeplan
         {
             ClickOk = false;
             IsOpen = false;
+            Close();
             Dispose();
         }
 

@@ -132,7 +132,9 @@ namespace Freeplan
 		private void exit()
 		{
 			IsOpen = false;
-			
+			// Under Mono a modal dialog that is only disposed leaves its owner disabled, so it is
+			// closed first.
+			this.Close();
 			this.Dispose();
 		}
 		

@@ -373,8 +373,9 @@ public class frmWeaving : Form
     private void CloseForm()
     {
         IsOpen = false;
-        // Disposing ends the modal ShowDialog. weaveSegment stays readable because it is a field
-        // returned afterwards.
+        // Closing ends the modal ShowDialog (under Mono a dialog only disposed leaves its owner
+        // disabled). weaveSegment stays readable because it is a field returned afterwards.
+        base.Close();
         base.Dispose();
     }
 
