@@ -844,7 +844,7 @@ public partial class frmSegData : System.Windows.Forms.Form
                                     dgvSegData.Rows[e.RowIndex + 1].Cells[3].Style.BackColor = Color.Yellow;
                                     dgvSegData.Rows[e.RowIndex + 1].Cells[ColSegLen].Value = 1500;
                                     dgvSegData.Rows[e.RowIndex + 1].Cells[ColSegType].Value = SegType2String(SegmentType.OffRamp);
-                                    _segs[intSegRow + 1].Length = Convert.ToDouble(dgvSegData.Rows[(e.RowIndex)].Cells[ColSegLen].Value);
+                                    _segs[intSegRow + 1].Length = Convert.ToDouble(dgvSegData.Rows[e.RowIndex + 1].Cells[ColSegLen].Value);
                                     dgvSegData.Rows[e.RowIndex].Cells[ColNumThruLanes].ReadOnly = false;
                                     _segs[intSegRow + 1].OnRamp[0].DemandVeh = 0;
                                     _segs[intSegRow + 1].SegTypeInput = SegmentType.OffRamp;
