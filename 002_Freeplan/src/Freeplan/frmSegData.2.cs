@@ -1496,7 +1496,10 @@ public partial class frmSegData : System.Windows.Forms.Form
                     AddRowsToGrid[11] = _segs[intSegNumber].FFSpeed.ToString();
                     AddRowsToGrid[12] = (_segs[intSegNumber].Terrain).ToString();
                 }
-                dgvSegData.Rows.Insert(intSegNumber, AddRowsToGrid);
+                // An empty row is inserted and then filled: Mono's Insert with values fails on
+                // the Edit button cell of a row not yet in the grid.
+                dgvSegData.Rows.Insert(intSegNumber, 1);
+                dgvSegData.Rows[intSegNumber].SetValues(AddRowsToGrid);
                 dgvSegData.Rows[intSegNumber].Cells[6].ReadOnly = true;
                 _fwy.TotalSegs = _fwy.TotalSegs + 1;
                 CalcTotalDist();
