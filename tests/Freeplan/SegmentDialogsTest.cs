@@ -74,9 +74,12 @@ namespace Tests.Freeplan
         }
 
         [Fact]
-        public void WeavingRampAnalysisBoxActsOnTheEditedSegment()
+        public void WeavingDialogActsOnTheEditedSegmentOnly()
         {
             List<SegmentData> segs = Segments(SegmentType.Basic, SegmentType.Basic, SegmentType.Weaving);
+            // Set on the segment screen, not in the weaving dialog.
+            segs[2].NumThruLanes = 4;
+            segs[2].FFSpeed = 75;
             bool shownChecked = false;
 
             EditRow(segs, 2, delegate (Form dialog)
@@ -92,6 +95,8 @@ namespace Tests.Freeplan
             Assert.True(shownChecked);
             Assert.False(segs[2].OffRamp[0].RampAnalysis);
             Assert.True(segs[0].OffRamp[0].RampAnalysis);
+            Assert.Equal(4, segs[2].NumThruLanes);
+            Assert.Equal(75, segs[2].FFSpeed);
         }
     }
 }

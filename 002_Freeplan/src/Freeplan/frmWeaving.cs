@@ -126,6 +126,11 @@ public class frmWeaving : Form
         this.dgvRampRoadData.Rows[index].Cells[7].Value = this.segments[this.segmentIndex].OffRamp[0].PctHV.ToString("0.00");
         this.dgvRampRoadData.Rows[index].Cells[9].Value = this.segments[this.segmentIndex].OffRamp[0].DemandVeh.ToString();
         this.dgvRampRoadData.Rows[index].Cells[11].Value = this.segments[this.segmentIndex].OffRamp[0].RampAnalysis;
+        // Lanes, speed and demand are entered on the segment screen; the caller copies them back
+        // from weaveSegment, so they start as the segment's own.
+        this.weaveSegment.NumThruLanes = this.segments[this.segmentIndex].NumThruLanes;
+        this.weaveSegment.FFSpeed = this.segments[this.segmentIndex].FFSpeed;
+        this.weaveSegment.DemandVeh = this.segments[this.segmentIndex].DemandVeh;
     }
 
     /// <summary>
