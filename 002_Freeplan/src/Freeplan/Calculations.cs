@@ -421,6 +421,9 @@ namespace Freeplan
 
                         // create the Segs[i].AdjDemandVeh
                         oldtotveh = Segs[i - 1].AdjDemandVeh;
+                        // Flow that left at an upstream off-ramp or weave exit is not carried on.
+                        if (Segs[i - 1].SegTypeInput == SegmentType.OffRamp | Segs[i - 1].SegTypeInput == SegmentType.Weaving)
+                            oldtotveh -= Segs[i - 1].OffRamp[0].AdjDemandVeh;
                         // Merge: mainline carries upstream demand plus the on-ramp's peak-adjusted
                         // demand. DemandVeh is then backed out by multiplying by PHF and location
                         // factor again, so it rounds rather than matching the input.
@@ -477,6 +480,13 @@ namespace Freeplan
                         Segs[i].DemandVeh = Convert.ToInt32(Segs[i].AdjDemandVeh * Fwy.PHF * Fwy.LocAdjFact);
                     }
 #endregion
+                    // The segment's own exiting flow, read by its diverge analysis and by the ramp
+                    // searches of its neighbours.
+                    if (Segs[i].SegTypeInput != SegmentType.OnRamp)
+                    {
+                        Segs[i].OffRamp[0].AdjDemandVeh = Convert.ToInt32(Segs[i].OffRamp[0].DemandVeh * Segs[i].OffRamp[0].DemandAdjFact / (Fwy.PHF * Fwy.LocAdjFact));
+                        Segs[i].OffRamp[0].AdjDemandPC = Segs[i].OffRamp[0].AdjDemandVeh / CalcHeavyVehFactor(Segs[i].OffRamp[0].PctHV, Segs[i].Terrain);
+                    }
                     Segs[i].AdjDemandPC = Segs[i].AdjDemandVeh / CalcHeavyVehFactor(Segs[i].PctHV, Segs[i].Terrain);
                 }
 #endregion

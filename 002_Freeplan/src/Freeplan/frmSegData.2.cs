@@ -235,6 +235,7 @@ public partial class frmSegData : System.Windows.Forms.Form
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[6].Value = _segs[Convert.ToInt32(d)].DemandVeh.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[6].Value = _segs[Convert.ToInt32(d)].DemandPC.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[8].Value = _segs[Convert.ToInt32(d)].NumThruLanes.ToString();
+                dgvSegData.Rows[Convert.ToInt32(d)].Cells[9].Value = _segs[Convert.ToInt32(d)].NumAuxLanes.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[10].Value = _segs[Convert.ToInt32(d)].PostedSpeed.ToString();
                 dgvSegData.Rows[Convert.ToInt32(d)].Cells[11].Value = _segs[Convert.ToInt32(d)].FFSpeed.ToString();
 
@@ -560,7 +561,7 @@ public partial class frmSegData : System.Windows.Forms.Form
         }
 
         /// <summary>
-        /// Copies four values when frmRampOverlap.clickOk is set; the grid is not refreshed here.
+        /// Copies four values when frmRampOverlap.clickOk is set; the caller refreshes the grid.
         /// </summary>
         private void ShowRampData(SegmentData objRampAdjSeg, int intSegNumber)
         {
@@ -576,7 +577,7 @@ public partial class frmSegData : System.Windows.Forms.Form
 
         /// <summary>
         /// Opens the editor for the row's stored type. Row 0 and the header row (index -1) are
-        /// excluded by intIndex &gt; 0, and Basic and RampOverlap rows open nothing.
+        /// excluded by intIndex &gt; 0, and Basic rows open nothing.
         /// </summary>
         private void dgvSegData_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
@@ -612,6 +613,12 @@ public partial class frmSegData : System.Windows.Forms.Form
                     {
                         frmTollPlazaInputs newData3 = new frmTollPlazaInputs(_segs[e.RowIndex].TollPlaza);
                         UpdateTollPlazaData(newData3.ShowDialog(intIndex, strFromSeg, strToSeg, this), intIndex);
+                    }
+                    else if (_segs[e.RowIndex].SegTypeInput == SegmentType.RampOverlap)
+                    {
+                        frmRampOverlap newData4 = new frmRampOverlap(_segs);
+                        ShowRampData(newData4.ShowDialog(intIndex, strFromSeg, strToSeg, this), intIndex);
+                        UpdateValsInForm();
                     }
                 }
             }
@@ -837,7 +844,7 @@ public partial class frmSegData : System.Windows.Forms.Form
                                     dgvSegData.Rows[e.RowIndex + 1].Cells[3].Style.BackColor = Color.Yellow;
                                     dgvSegData.Rows[e.RowIndex + 1].Cells[ColSegLen].Value = 1500;
                                     dgvSegData.Rows[e.RowIndex + 1].Cells[ColSegType].Value = SegType2String(SegmentType.OffRamp);
-                                    _segs[intSegRow + 1].Length = Convert.ToDouble(dgvSegData.Rows[(e.RowIndex)].Cells[ColSegLen].Value);
+                                    _segs[intSegRow + 1].Length = Convert.ToDouble(dgvSegData.Rows[e.RowIndex + 1].Cells[ColSegLen].Value);
                                     dgvSegData.Rows[e.RowIndex].Cells[ColNumThruLanes].ReadOnly = false;
                                     _segs[intSegRow + 1].OnRamp[0].DemandVeh = 0;
                                     _segs[intSegRow + 1].SegTypeInput = SegmentType.OffRamp;
@@ -1069,6 +1076,9 @@ public partial class frmSegData : System.Windows.Forms.Form
                 dgvSegData.Rows[e.RowIndex].Cells[ColFFSpeed].Value = (Convert.ToInt32(dgvSegData.Rows[e.RowIndex].Cells[ColPostedSpeed].Value) + 5).ToString();
                 _segs[e.RowIndex].FFSpeed = Convert.ToInt32(dgvSegData.Rows[e.RowIndex].Cells[ColFFSpeed].Value);
             }
+            // Mono commits the edited value only after CellValidated, so the copy into _segs runs
+            // again here on the committed value; on .NET this repeats it with the same value.
+            dgvSegData_CellValidated(sender, e);
         }
 
 
@@ -1292,7 +1302,7 @@ public partial class frmSegData : System.Windows.Forms.Form
             using (SolidBrush drawBrush = new SolidBrush(dgvSegData.RowHeadersDefaultCellStyle.ForeColor))
             {
                 // Row numbers are 1-based and drawn into the 55-pixel row header at a fixed offset
-                // of 20 by 4.
+                // of 20 by 4. Mono leaves the inherited font unset, hence the grid's own.
                 int rowNum = e.RowIndex + 1;
                 e.Graphics.DrawString(rowNum.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font ?? dgvSegData.Font, drawBrush, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
             }
@@ -1486,7 +1496,10 @@ public partial class frmSegData : System.Windows.Forms.Form
                     AddRowsToGrid[11] = _segs[intSegNumber].FFSpeed.ToString();
                     AddRowsToGrid[12] = (_segs[intSegNumber].Terrain).ToString();
                 }
-                dgvSegData.Rows.Insert(intSegNumber, AddRowsToGrid);
+                // An empty row is inserted and then filled: Mono's Insert with values fails on
+                // the Edit button cell of a row not yet in the grid.
+                dgvSegData.Rows.Insert(intSegNumber, 1);
+                dgvSegData.Rows[intSegNumber].SetValues(AddRowsToGrid);
                 dgvSegData.Rows[intSegNumber].Cells[6].ReadOnly = true;
                 _fwy.TotalSegs = _fwy.TotalSegs + 1;
                 CalcTotalDist();

@@ -125,6 +125,12 @@ public class frmWeaving : Form
         this.dgvRampRoadData.Rows[index].Cells[6].Value = this.segments[this.segmentIndex].OffRamp[0].FFS.ToString();
         this.dgvRampRoadData.Rows[index].Cells[7].Value = this.segments[this.segmentIndex].OffRamp[0].PctHV.ToString("0.00");
         this.dgvRampRoadData.Rows[index].Cells[9].Value = this.segments[this.segmentIndex].OffRamp[0].DemandVeh.ToString();
+        this.dgvRampRoadData.Rows[index].Cells[11].Value = this.segments[this.segmentIndex].OffRamp[0].RampAnalysis;
+        // Lanes, speed and demand are entered on the segment screen; the caller copies them back
+        // from weaveSegment, so they start as the segment's own.
+        this.weaveSegment.NumThruLanes = this.segments[this.segmentIndex].NumThruLanes;
+        this.weaveSegment.FFSpeed = this.segments[this.segmentIndex].FFSpeed;
+        this.weaveSegment.DemandVeh = this.segments[this.segmentIndex].DemandVeh;
     }
 
     /// <summary>
@@ -200,7 +206,7 @@ public class frmWeaving : Form
     /// </summary>
     private void dgvRampRoadData_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
     {
-        if (this.dgvRampRoadData.Columns[e.ColumnIndex].Name == "colOnRampDemand")
+        if (this.dgvRampRoadData.Columns[e.ColumnIndex].Name == "colOnRDemand")
         {
             if (!InputValidation.IsUnsignedInteger(e.FormattedValue.ToString()))
             {
@@ -372,8 +378,9 @@ public class frmWeaving : Form
     private void CloseForm()
     {
         IsOpen = false;
-        // Disposing ends the modal ShowDialog. weaveSegment stays readable because it is a field
-        // returned afterwards.
+        // Closing ends the modal ShowDialog (under Mono a dialog only disposed leaves its owner
+        // disabled). weaveSegment stays readable because it is a field returned afterwards.
+        base.Close();
         base.Dispose();
     }
 
@@ -401,13 +408,13 @@ public class frmWeaving : Form
             {
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].Style.BackColor = Color.Yellow;
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].ReadOnly = false;
-                this.segments[rowIndex].OffRamp[0].RampAnalysis = true;
+                this.segments[this.segmentIndex].OffRamp[0].RampAnalysis = true;
             }
             else
             {
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].Style.BackColor = Color.Empty;
                 this.dgvRampRoadData.Rows[rowIndex].Cells[12].ReadOnly = true;
-                this.segments[rowIndex].OffRamp[0].RampAnalysis = false;
+                this.segments[this.segmentIndex].OffRamp[0].RampAnalysis = false;
             }
         }
         else if (columnIndex == 12)
