@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using static Highplan.UtilDirtyFormTracker;
 
 namespace Freeplan
 {
@@ -182,7 +183,6 @@ namespace Freeplan
             {
                 SaveProject(ProjectData.FileName);
                 FileSaveError = false;
-                ResetInputChangesTracker();
             }
             catch
             {
@@ -222,7 +222,8 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// Commits the edit pending in the open screen, then writes the project file.
+        /// Commits the edit pending in the open screen, then writes the project file and marks
+        /// the screens saved.
         /// </summary>
         public void SaveProject(string fileName)
         {
@@ -233,6 +234,7 @@ namespace Freeplan
                                     theSegmentList, theServiceVolumes);
             if (ActiveMdiChild is frmProjProp)
                 ((frmProjProp)ActiveMdiChild).SetTXTFileName(Path.GetFileName(fileName));
+            ResetInputChangesTracker();
         }
 
         /// <summary>
@@ -288,9 +290,20 @@ namespace Freeplan
         }
         #endregion
 
+        /// <summary>
+        /// Filling or closing a screen also marks its tracker changed, so the callers keep the
+        /// state from before: only the user's edits not yet saved count.
+        /// </summary>
+        private static bool IsDirty(TrackInputChanges tracker)
+        {
+            return tracker != null && tracker.IsDirty;
+        }
+
         // Close all screens
         private void CloseAllScreens()
         {
+            bool projPropDirty = IsDirty(frmProjProp.InputChangesTracker);
+            bool segDataDirty = IsDirty(frmSegData.InputChangesTracker);
             // MdiChildren returns a copy of the array, so closing forms inside the loop does not
             // disturb the iteration. frmSegData refuses to close on invalid data and sets
             // CloseFormError.
@@ -299,8 +312,12 @@ namespace Freeplan
             {
                 childFrm.Close();
                 if (CloseFormError)
-                    return;
+                    break;
             }
+            if (frmProjProp.InputChangesTracker != null)
+                frmProjProp.InputChangesTracker.IsDirty = projPropDirty;
+            if (frmSegData.InputChangesTracker != null)
+                frmSegData.InputChangesTracker.IsDirty = segDataDirty;
         }
 
         public void LoadProjPropScreen()
@@ -311,8 +328,7 @@ namespace Freeplan
             ResetViewSelectors();
             MenuItemProjProp.Checked = true;
 
-            // Filling a screen marks it changed; only the user's edits not yet saved count.
-            bool wasDirty = frmProjProp.InputChangesTracker != null && frmProjProp.InputChangesTracker.IsDirty;
+            bool wasDirty = IsDirty(frmProjProp.InputChangesTracker);
             frmProjProp frmCharData = new frmProjProp(theProjectData, theFreewayData, theSegmentList);
             frmCharData.MdiParent = this;
             frmCharData.Text = "Project Properties";
@@ -328,8 +344,7 @@ namespace Freeplan
             ResetViewSelectors();
             MenuItemSegData.Checked = true;
 
-            // Filling a screen marks it changed; only the user's edits not yet saved count.
-            bool wasDirty = frmSegData.InputChangesTracker != null && frmSegData.InputChangesTracker.IsDirty;
+            bool wasDirty = IsDirty(frmSegData.InputChangesTracker);
             frmSegData frmSegs = new frmSegData(theProjectData, theFreewayData, theSegmentList, theTollPlazaList);
             frmSegs.MdiParent = this;
             frmSegs.Text = "Segment Data";
@@ -409,9 +424,7 @@ namespace Freeplan
         /// </summary>
         private DialogResult SaveOrNot()
         {
-            // A tracker is null when its screen was never opened.
-            if (!(frmProjProp.InputChangesTracker != null && frmProjProp.InputChangesTracker.IsDirty)
-             && !(frmSegData.InputChangesTracker != null && frmSegData.InputChangesTracker.IsDirty))
+            if (!IsDirty(frmProjProp.InputChangesTracker) && !IsDirty(frmSegData.InputChangesTracker))
                 return DialogResult.No;
 
             // Ask whether save to be given chance to save existing file

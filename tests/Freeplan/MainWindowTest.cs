@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Freeplan;
+using Xunit;
+
+/// <summary>
+/// The main window as the splash screen opens it, driven through its own menu items.
+/// </summary>
+public class MainWindowTest
+{
+    // The objects AppLauncher.Main hands to the splash screen, with two named segments.
+    static mdiMain OpenMainWindow(string roadName)
+    {
+        ProjectData project = new ProjectData();
+        FreewayData freeway = new FreewayData();
+        freeway.RoadName = roadName;
+        freeway.TotalSegs = 2;
+        List<SegmentData> segments = new List<SegmentData>();
+        for (int i = 0; i < 2; i++)
+        {
+            SegmentData segment = new SegmentData(SegmentType.Basic, AreaType.LargeUrbanized);
+            segment.OnRamp[0] = new RampData();
+            segment.OffRamp[0] = new RampData();
+            segment.BackOfQue[0] = new RampQueueOutput();
+            segment.From = "Exit " + (i + 1);
+            segment.To = "Exit " + (i + 2);
+            segments.Add(segment);
+        }
+        List<TollPlazaData> tollPlazas = new List<TollPlazaData>();
+        ServiceVolumes volumes = new ServiceVolumes();
+        mdiMain main = new mdiMain(ref project, ref freeway, ref segments, ref tollPlazas, ref volumes);
+        main.Show();
+        return main;
+    }
+
+    static void Click(mdiMain main, string menuItem)
+    {
+        main.MainMenuStrip.Items.OfType<ToolStripMenuItem>()
+            .SelectMany(menu => menu.DropDownItems.OfType<ToolStripMenuItem>())
+            .Single(item => item.Name == menuItem).PerformClick();
+    }
+
+    static string ControlText(Form screen, string name)
+    {
+        return screen.Controls.Find(name, true)[0].Text;
+    }
+
+    [Fact]
+    public void OpensEachScreenAndStartsANewProject()
+    {
+        mdiMain main = OpenMainWindow("Old Road");
+        try
+        {
+            Assert.True(frmProjProp.IsOpen);
+            Assert.Equal("Old Road", ControlText(main.ActiveMdiChild, "txtRoadName"));
+
+            Click(main, "MenuItemSegData");
+            Assert.IsType<frmSegData>(main.ActiveMdiChild);
+            Assert.False(frmProjProp.IsOpen);
+            DataGridView grid = (DataGridView)main.ActiveMdiChild.Controls.Find("dgvSegData", true)[0];
+            Assert.Equal(2, grid.Rows.Count);
+
+            Click(main, "MenuItemResults");
+            Assert.IsType<frmResults>(main.ActiveMdiChild);
+            Assert.True(frmResults.IsOpen);
+            Assert.False(frmSegData.IsOpen);
+
+            // New replaces the data with a fresh project: the default road name and file name.
+            Click(main, "newToolStripMenuItem");
+            Assert.IsType<frmProjProp>(main.ActiveMdiChild);
+            Assert.False(frmResults.IsOpen);
+            Assert.Equal("Sample Freeway", ControlText(main.ActiveMdiChild, "txtRoadName"));
+            Assert.Equal("untitled.xfp", ControlText(main.ActiveMdiChild, "txtFileName"));
+        }
+        finally
+        {
+            main.Dispose();
+        }
+    }
+
+    [Fact]
+    public void SaveThenOpenGivesBackRoadNameAndSegments()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "MainWindowTest.xfp");
+        mdiMain main = OpenMainWindow("I-95");
+        try
+        {
+            main.SaveProject(path);
+            Click(main, "newToolStripMenuItem");
+            main.OpenProject(path);
+
+            Click(main, "MenuItemSegData");
+            DataGridView grid = (DataGridView)main.ActiveMdiChild.Controls.Find("dgvSegData", true)[0];
+            Assert.Equal(new[] { "Exit 1", "Exit 2" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
+            Assert.Equal(new[] { "Exit 2", "Exit 3" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[1].Value));
+            Click(main, "MenuItemProjProp");
+            Assert.Equal("I-95", ControlText(main.ActiveMdiChild, "txtRoadName"));
+            Assert.Equal("MainWindowTest.xfp", ControlText(main.ActiveMdiChild, "txtFileName"));
+        }
+        finally
+        {
+            main.Dispose();
+            File.Delete(path);
+        }
+    }
+}
