@@ -38,6 +38,8 @@ namespace Tests.Freeplan
                 .Invoke(screen, new object[] { null, new DataGridViewCellEventArgs(3, row) });
             timer.Dispose();
             screen.Dispose();
+            // The screen was never shown, so nothing closed it: clear the flag its close clears.
+            frmSegData.IsOpen = false;
         }
 
         static List<SegmentData> Segments(params SegmentType[] types)
