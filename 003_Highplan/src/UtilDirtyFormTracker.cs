@@ -76,6 +76,7 @@ namespace Highplan
                     if (c is DataGridView)
                     {
                         (c as DataGridView).CurrentCellDirtyStateChanged += new EventHandler(DataGridView_CurrentCellDirtyStateChanged);
+                        (c as DataGridView).EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(DataGridView_EditingControlShowing);
                     }
                     if (c is DataGridView)
                     {
@@ -116,6 +117,17 @@ namespace Highplan
             private void DataGridView_CurrentCellDirtyStateChanged(object sender, EventArgs e)
             {
                 isDirty = true;
+            }
+
+            /// <summary>
+            /// Mono never raises CurrentCellDirtyStateChanged, so a cell's edit also counts when the
+            /// text of its editing control changes. The grid shows that control after filling it, and
+            /// may show the same control again for the next cell.
+            /// </summary>
+            private void DataGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+            {
+                e.Control.TextChanged -= new EventHandler(TextBox_TextChanged);
+                e.Control.TextChanged += new EventHandler(TextBox_TextChanged);
             }
 
             /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Freeplan;
 using Xunit;
 
@@ -11,9 +12,10 @@ using Xunit;
 public class MainWindowTest
 {
     // The objects AppLauncher.Main hands to the splash screen, with two named segments.
-    static mdiMain OpenMainWindow(string roadName)
+    static mdiMain OpenMainWindow(string roadName, StudyPeriod period = StudyPeriod.StandardK)
     {
         ProjectData project = new ProjectData();
+        project.Period = period;
         FreewayData freeway = new FreewayData();
         freeway.RoadName = roadName;
         freeway.TotalSegs = 2;
@@ -101,6 +103,43 @@ public class MainWindowTest
         }
         finally
         {
+            main.Dispose();
+            File.Delete(path);
+        }
+    }
+
+    // File > Save while the Segment Data screen is open writes the demand that it shows for a new
+    // AADT, and the cell still being typed in.
+    [Fact]
+    public void SaveOnSegmentDataScreenWritesWhatItShows()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "SegmentDataSave.xfp");
+        mdiMain main = OpenMainWindow("I-4");
+        try
+        {
+            Click(main, "MenuItemSegData");
+            Form screen = main.ActiveMdiChild;
+            DataGridView grid = (DataGridView)screen.Controls.Find("dgvSegData", true)[0];
+            NumericUpDown aadt = (NumericUpDown)screen.Controls.Find("updnAADT", true)[0];
+            // A new AADT, then into the grid, which recomputes the demand shown in row 1.
+            aadt.Focus();
+            aadt.Value = 70000;
+            grid.Focus();
+            Assert.Equal("3446", grid.Rows[0].Cells["DDHV"].Value);
+            grid.CurrentCell = grid.Rows[1].Cells[0];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Exit 9";
+            main.SaveProject(path);
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            Assert.Equal("3446", doc.SelectSingleNode("//DDHV").InnerText);
+            Assert.Equal("Exit 9", doc.SelectNodes("//SEGMENT/From")[1].InnerText);
+        }
+        finally
+        {
+            // Leaving the screen clears its IsOpen flag, which the next test's View menu reads.
+            Click(main, "MenuItemProjProp");
             main.Dispose();
             File.Delete(path);
         }

@@ -285,7 +285,7 @@ public partial class frmSegData : System.Windows.Forms.Form
         /// then the facility values. Any exception, such as a null From cell or non-numeric text,
         /// shows one message and returns false; rows handled before it stay updated.
         /// </summary>
-        private bool UpdateSegmentArrayDataFromForm(int intFirstRow, int intLastRow)
+        internal bool UpdateSegmentArrayDataFromForm(int intFirstRow, int intLastRow)
         {
             bool Streturn = false;
 

@@ -650,7 +650,7 @@ namespace Freeplan
 		private ToolStripButton tsbDeleteRow;
 		private GroupBox grpFacilityVals;
 		private ToolStripButton tsbAddRow;
-		private DataGridView dgvSegData;
+		internal DataGridView dgvSegData;
 		private Label lblPctHeavyVeh;
 		private Label lblPHF;
 		private Label lblDfact;

@@ -223,12 +223,19 @@ namespace Freeplan
 
         /// <summary>
         /// Commits the edit pending in the open screen, then writes the project file and marks
-        /// the screens saved.
+        /// the screens saved. Throws when the Segment Data screen holds invalid data.
         /// </summary>
         public void SaveProject(string fileName)
         {
             if (ActiveMdiChild != null)
                 ActiveMdiChild.Validate();
+            // The Segment Data screen copies its grid and facility values into the data objects
+            // only when asked, as on closing; on invalid data it says so and the save stops. Mono's
+            // Validate does nothing, so the cell being typed in is committed here.
+            frmSegData segDataScreen = ActiveMdiChild as frmSegData;
+            if (segDataScreen != null && !(segDataScreen.dgvSegData.EndEdit()
+                && segDataScreen.UpdateSegmentArrayDataFromForm(0, theFreewayData.TotalSegs - 1)))
+                throw new InvalidDataException("Invalid Segment Input Data");
             ProjectFileIO theSaveXFP = new ProjectFileIO();
             theSaveXFP.WriteProject(fileName, false, theProjectData, theFreewayData,
                                     theSegmentList, theServiceVolumes);
