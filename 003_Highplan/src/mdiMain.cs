@@ -247,6 +247,7 @@ namespace Highplan
 									ParmRanges.HighwayClassDefault[(int)ParmRanges.AreaTypeDefault]);
 							theSegmentData = new SegmentData();
 							theIntersectList = new List<IntersectionData>();
+							theServiceVolumes = new ServiceVolumes();
 
 							theForm.Mrus.ReportFileBeingOpenedOrSavedOrClosed(theForm.SelectedMru);
 
@@ -297,6 +298,7 @@ namespace Highplan
 									theSegmentData = new SegmentData();
 									theSegmentList = new List<SegmentData>();
 									theIntersectList = new List<IntersectionData>();
+									theServiceVolumes = new ServiceVolumes();
 
 									ProjectData.FileName = openIt.FileName;
 									HighplanXmlFile aOpenXHP = new HighplanXmlFile();
@@ -548,6 +550,8 @@ namespace Highplan
 			// The data objects are passed by ref, so the new instances replace the fields here.
 			DataSetInitializer.CreateHighwayData(theProjectData, ref theHighwayData, 
 								ref theSegmentData, ref theSegmentList, ref theIntersectList);
+			// A new project holds no service volumes until they are computed for it.
+			theServiceVolumes = new ServiceVolumes();
 			// display new filename to main minor title
 			tsFileName.Text = ProjectData.FileName;
 			LoadProjPropScreen();
@@ -1086,7 +1090,8 @@ namespace Highplan
 					mdiMain.theMain.tsbSep2Visible = true;
 					mdiMain.theMain.tsbSep3Visible = false;
 					mdiMain.theMain.tsbSep4Visible = false;
-					mdiMain.theMain.tsbLOSEnable = true;
+					// LOS works on the highway data screen, so it is enabled only while that screen is open.
+					mdiMain.theMain.tsbLOSEnable = frmSegmentData.IsOpen;
 					mdiMain.theMain.MenuItemHighwayData.Visible = true;
 					break;
 
