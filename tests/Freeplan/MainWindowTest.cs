@@ -108,6 +108,30 @@ public class MainWindowTest
         }
     }
 
+    // Save writes the value of the box still being typed in, as .NET's Validate would store it.
+    [Fact]
+    public void SaveWritesTheBoxStillBeingTypedIn()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "TypedBoxSave.xfp");
+        mdiMain main = OpenMainWindow("Sample Freeway");
+        try
+        {
+            Control roadName = main.ActiveMdiChild.Controls.Find("txtRoadName", true)[0];
+            roadName.Focus();
+            roadName.Text = "I-99 Trial";
+            main.SaveProject(path);
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(path);
+            Assert.Equal("I-99 Trial", doc.SelectSingleNode("//PROJECT/FreewayName").InnerText);
+        }
+        finally
+        {
+            main.Dispose();
+            File.Delete(path);
+        }
+    }
+
     // File > Save while the Segment Data screen is open writes the demand that it shows for a new
     // AADT, and the cell still being typed in.
     [Fact]

@@ -674,8 +674,8 @@ namespace Freeplan
         }             
 
         /// <summary>
-        /// The Validated handlers copy text only when focus leaves the control, so a value typed
-        /// but never tabbed out of is not stored.
+        /// The Validated handlers copy text when focus leaves the control; before the project is
+        /// written, mdiMain validates the box that still has the focus.
         /// </summary>
         private void txtRoadName_Validated(object sender, EventArgs e)
         {

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
 using static Highplan.UtilDirtyFormTracker;
@@ -222,26 +224,65 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// Commits the edit pending in the open screen, then writes the project file and marks
-        /// the screens saved. Throws when the Segment Data screen holds invalid data.
+        /// Copies what the open screen shows into the data objects, then writes the project file
+        /// and marks the screens saved. Throws when the screen holds invalid data.
         /// </summary>
         public void SaveProject(string fileName)
         {
-            if (ActiveMdiChild != null)
-                ActiveMdiChild.Validate();
-            // The Segment Data screen copies its grid and facility values into the data objects
-            // only when asked, as on closing; on invalid data it says so and the save stops. Mono's
-            // Validate does nothing, so the cell being typed in is committed here.
-            frmSegData segDataScreen = ActiveMdiChild as frmSegData;
-            if (segDataScreen != null && !(segDataScreen.dgvSegData.EndEdit()
-                && segDataScreen.UpdateSegmentArrayDataFromForm(0, theFreewayData.TotalSegs - 1)))
-                throw new InvalidDataException("Invalid Segment Input Data");
+            CommitOpenScreen();
             ProjectFileIO theSaveXFP = new ProjectFileIO();
             theSaveXFP.WriteProject(fileName, false, theProjectData, theFreewayData,
                                     theSegmentList, theServiceVolumes);
             if (ActiveMdiChild is frmProjProp)
                 ((frmProjProp)ActiveMdiChild).SetTXTFileName(Path.GetFileName(fileName));
             ResetInputChangesTracker();
+        }
+
+        /// <summary>
+        /// Brings the edit pending in the open screen into the data objects before they are
+        /// written. Throws InvalidDataException when the screen refuses its data; the screen has
+        /// said what is wrong.
+        /// </summary>
+        private void CommitOpenScreen()
+        {
+            if (ActiveMdiChild == null)
+                return;
+            // The screens store a box only in its Validated handler. Mono's Validate does nothing,
+            // so the focused box and those around it are validated here as .NET's Validate does:
+            // Validating, and Validated unless a Validating handler refused the value.
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            for (Control box = ActiveMdiChild.ActiveControl; box != null && box != ActiveMdiChild; box = box.Parent)
+            {
+                CancelEventArgs validating = new CancelEventArgs();
+                typeof(Control).GetMethod("OnValidating", flags).Invoke(box, new object[] { validating });
+                if (validating.Cancel)
+                    throw new InvalidDataException("Invalid Input Data");
+                typeof(Control).GetMethod("OnValidated", flags).Invoke(box, new object[] { EventArgs.Empty });
+            }
+            // The Segment Data screen copies its grid and facility values into the data objects
+            // only when asked, as on closing; on invalid data it says so. The cell being typed in
+            // is committed first.
+            frmSegData segDataScreen = ActiveMdiChild as frmSegData;
+            if (segDataScreen != null && !(segDataScreen.dgvSegData.EndEdit()
+                && segDataScreen.UpdateSegmentArrayDataFromForm(0, theFreewayData.TotalSegs - 1)))
+                throw new InvalidDataException("Invalid Segment Input Data");
+        }
+
+        /// <summary>
+        /// Mono validates the open screen's focused box again each time this window is activated,
+        /// as it is when a message box closes; .NET does not. A box that refuses its value, or
+        /// whose Validated handler shows a message, would then ask again without end.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_ACTIVATE = 0x0006;
+            Control box = (m.Msg == WM_ACTIVATE && ActiveMdiChild != null) ? ActiveMdiChild.ActiveControl : null;
+            bool causesValidation = box != null && box.CausesValidation;
+            if (box != null)
+                box.CausesValidation = false;
+            base.WndProc(ref m);
+            if (box != null)
+                box.CausesValidation = causesValidation;
         }
 
         /// <summary>
@@ -290,8 +331,18 @@ namespace Freeplan
         /// </summary>
         private void trafficSimToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (ActiveMdiChild != null)
-                ActiveMdiChild.Validate();
+            try
+            {
+                CommitOpenScreen();
+            }
+            catch (InvalidDataException)
+            {
+                MessageBox.Show(
+                    "One or more data fields does not contain a valid data entry.  Traffic simulation cannot be started at this time.",
+                    "Data Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             string tempFile = AppLauncher.WriteTempProjectFile(theProjectData, theFreewayData, theSegmentList, theServiceVolumes);
             ExternalProgram.RunTrafvu(1, tempFile);
         }
