@@ -132,6 +132,39 @@ public class MainWindowTest
         }
     }
 
+    // In the Dir Hr Demand Vol period row 1's hourly demand takes typing and sets every row's
+    // demand; the other rows', a row added later included, stay read-only.
+    [Fact]
+    public void PeakHourDemandIsTypedIntoRowOneOnly()
+    {
+        mdiMain main = OpenMainWindow("I-4", StudyPeriod.PeakHour);
+        try
+        {
+            Click(main, "MenuItemSegData");
+            Form screen = main.ActiveMdiChild;
+            DataGridView grid = (DataGridView)screen.Controls.Find("dgvSegData", true)[0];
+            ((ToolStrip)screen.Controls.Find("tsSegData", true)[0]).Items["tsbAddRow"].PerformClick();
+            Assert.Equal(3, grid.Rows.Count);
+
+            grid.CurrentCell = grid.Rows[0].Cells["DDHV"];
+            Assert.True(grid.BeginEdit(true));
+            grid.EditingControl.Text = "4000";
+            Assert.True(grid.EndEdit());
+            Assert.Equal(new object[] { "4000", "4000", "4000" },
+                grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells["DDHV"].Value.ToString()));
+            foreach (int row in new[] { 1, 2 })
+            {
+                grid.CurrentCell = grid.Rows[row].Cells["DDHV"];
+                Assert.False(grid.BeginEdit(true));
+            }
+        }
+        finally
+        {
+            Click(main, "MenuItemProjProp");
+            main.Dispose();
+        }
+    }
+
     // File > Save while the Segment Data screen is open writes the demand that it shows for a new
     // AADT, and the cell still being typed in.
     [Fact]

@@ -132,6 +132,11 @@ public partial class frmSegData : System.Windows.Forms.Form
                 updnDfactor.Value = Convert.ToDecimal(ParmRanges.DfactDefault[Convert.ToInt32(_fwy.Area)] * 100);
                 updnDfactor.Enabled = false;
                 toolTip1.SetToolTip(updnKfactor, "Not Applicable");
+                // Mono edits no cell of a read-only column, so the column is opened and the other
+                // rows' cells are closed.
+                DDHV.ReadOnly = false;
+                for (int i = 1; i < dgvSegData.RowCount; i++)
+                    dgvSegData.Rows[i].Cells[ColDDHV].ReadOnly = true;
                 dgvSegData.Rows[0].Cells[ColDDHV].ReadOnly = false;
                 dgvSegData.Rows[0].Cells[ColDDHV].Style.BackColor = Color.Yellow;
             }
