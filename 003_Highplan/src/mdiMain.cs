@@ -6,7 +6,7 @@ using System.IO;
 
 namespace Highplan
 {
-	public class mdiMain : Form
+	public class mdiMain : ValidatingMdiParent
 	{
 		// Global SaveForm fields
 		static public bool SaveFormDataSuccess = false;
@@ -340,9 +340,9 @@ namespace Highplan
 			{   //  save to filename
 				try
 				{
-					// Validate commits the pending edit in the focused control before the screen's
-					// data is copied into the model objects.
-					Validate();
+					// This commits the pending edit in the focused control before the screen's data is
+					// copied into the model objects.
+					ValidateOpenScreen();
 					// command current data into charinput and highway parms
 					if (frmProjProp.IsOpen)
 					{
@@ -383,7 +383,7 @@ namespace Highplan
 			{
 				// Only one of these screens can be open at a time, because every Load method
 				// closes all children first. So at most one of the two saves runs.
-				Validate();
+				ValidateOpenScreen();
 				// command current data into charinput and highway parms
 				if (frmProjProp.IsOpen)
 				{

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml;
 using Highplan;
 using Xunit;
 
@@ -10,15 +13,21 @@ namespace Tests.Highplan
     /// </summary>
     public class MainWindowTest
     {
-        // LOS works on the Highway Data screen, so choosing a segment analysis on Project
-        // Properties leaves it disabled.
-        [Fact]
-        public void SegmentAnalysisChosenOnProjectPropertiesLeavesLOSDisabled()
+        static mdiMain OpenMainWindow()
         {
             mdiMain main = new mdiMain(new ProjectData(),
                 new HighwayData(ParmRanges.AnalTypeDefault, ParmRanges.AreaTypeDefault, ParmRanges.HighwayClassDefault[(int)ParmRanges.AreaTypeDefault]),
                 new SegmentData(), new List<SegmentData>(), new List<IntersectionData>(), new ServiceVolumes());
             main.Show();
+            return main;
+        }
+
+        // LOS works on the Highway Data screen, so choosing a segment analysis on Project
+        // Properties leaves it disabled.
+        [Fact]
+        public void SegmentAnalysisChosenOnProjectPropertiesLeavesLOSDisabled()
+        {
+            mdiMain main = OpenMainWindow();
             try
             {
                 ComboBox analysisType = (ComboBox)main.ActiveMdiChild.Controls.Find("cboAnalysisType", true)[0];
@@ -29,6 +38,39 @@ namespace Tests.Highplan
             finally
             {
                 main.Dispose();
+            }
+        }
+
+        // File > Save on the Highway Data screen writes the AADT still being typed in, and the
+        // hourly volumes that the screen computes from it.
+        [Fact]
+        public void SaveWritesTheAADTStillBeingTypedIn()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "TypedAADTSave.xhp");
+            mdiMain main = OpenMainWindow();
+            try
+            {
+                ((ComboBox)main.ActiveMdiChild.Controls.Find("cboAnalysisType", true)[0]).SelectedItem = "Two-Lane Segment";
+                ((ToolStrip)main.Controls.Find("tsScreenNavigation", true)[0]).Items["tsbHighwayData"].PerformClick();
+                NumericUpDown aadt = (NumericUpDown)main.ActiveMdiChild.Controls.Find("updnAADT", true)[0];
+                aadt.Focus();
+                aadt.Controls.OfType<TextBox>().Single().Text = "20000";
+                ProjectData.FileName = path;
+                main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.OfType<ToolStripItem>())
+                    .Single(item => item.Name == "saveToolStripMenuItem").PerformClick();
+
+                XmlDocument doc = new XmlDocument();
+                doc.Load(path);
+                Assert.Equal("20000", doc.SelectSingleNode("//AADT").InnerText);
+                Assert.Equal("1026", doc.SelectSingleNode("//PkHrVol").InnerText);
+            }
+            finally
+            {
+                // Leaving the screen clears its IsOpen flag, which the other test's screens read.
+                ((ToolStrip)main.Controls.Find("tsScreenNavigation", true)[0]).Items["tsbProperties"].PerformClick();
+                ProjectData.FileName = "untitled.xhp";
+                main.Dispose();
+                File.Delete(path);
             }
         }
     }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
 using System.IO;
 using static Highplan.UtilDirtyFormTracker;
@@ -12,7 +10,7 @@ namespace Freeplan
     /// The main window. It holds the project data objects and shows one screen at a time as an
     /// MDI child: Project Properties, Segment Data or Results.
     /// </summary>
-    public class mdiMain : Form
+    public class mdiMain : ValidatingMdiParent
     {
         /// <summary>
         /// These flags are shared across screens. Each is set by one operation and read by its
@@ -245,44 +243,12 @@ namespace Freeplan
         /// </summary>
         private void CommitOpenScreen()
         {
-            if (ActiveMdiChild == null)
-                return;
-            // The screens store a box only in its Validated handler. Mono's Validate does nothing,
-            // so the focused box and those around it are validated here as .NET's Validate does:
-            // Validating, and Validated unless a Validating handler refused the value.
-            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            for (Control box = ActiveMdiChild.ActiveControl; box != null && box != ActiveMdiChild; box = box.Parent)
-            {
-                CancelEventArgs validating = new CancelEventArgs();
-                typeof(Control).GetMethod("OnValidating", flags).Invoke(box, new object[] { validating });
-                if (validating.Cancel)
-                    throw new InvalidDataException("Invalid Input Data");
-                typeof(Control).GetMethod("OnValidated", flags).Invoke(box, new object[] { EventArgs.Empty });
-            }
+            ValidateOpenScreen();
             // The Segment Data screen copies its grid and facility values into the data objects
-            // only when asked, as on closing; on invalid data it says so. The cell being typed in
-            // is committed first.
+            // only when asked, as on closing; on invalid data it says so.
             frmSegData segDataScreen = ActiveMdiChild as frmSegData;
-            if (segDataScreen != null && !(segDataScreen.dgvSegData.EndEdit()
-                && segDataScreen.UpdateSegmentArrayDataFromForm(0, theFreewayData.TotalSegs - 1)))
+            if (segDataScreen != null && !segDataScreen.UpdateSegmentArrayDataFromForm(0, theFreewayData.TotalSegs - 1))
                 throw new InvalidDataException("Invalid Segment Input Data");
-        }
-
-        /// <summary>
-        /// Mono validates the open screen's focused box again each time this window is activated,
-        /// as it is when a message box closes; .NET does not. A box that refuses its value, or
-        /// whose Validated handler shows a message, would then ask again without end.
-        /// </summary>
-        protected override void WndProc(ref Message m)
-        {
-            const int WM_ACTIVATE = 0x0006;
-            Control box = (m.Msg == WM_ACTIVATE && ActiveMdiChild != null) ? ActiveMdiChild.ActiveControl : null;
-            bool causesValidation = box != null && box.CausesValidation;
-            if (box != null)
-                box.CausesValidation = false;
-            base.WndProc(ref m);
-            if (box != null)
-                box.CausesValidation = causesValidation;
         }
 
         /// <summary>
