@@ -57,13 +57,14 @@ namespace Artplan
                         // the loop.
                         rxml.ReadParameters(ProjectData.FileName, ref pd, ref arD, ref IntersectionInputData,
                             ref SegmentInputData, ref SegmentInputDataMM);
+                        serviceVolumesMM = new ServiceVolumesMM();
                         // Reads area and class from arD[0], so it has to follow ReadParameters.
                         ParmRanges.GetLOSBoundaries(arD[0].Area, arD[0].Class);          //get LOS boundaries
                         if (pd.Mode != ModeType.StartOver)
                         {
                             Calculations.ServiceVolsAuto(pd, arD, IntersectionInputData, SegmentInputData, SegmentInputDataMM, ref serviceVolumes);       //get service volumes
                             // Multimodal service volumes are computed only in this mode; otherwise
-                            // serviceVolumesMM is saved as it stands.
+                            // the empty serviceVolumesMM made for this file is saved.
                             if (pd.Mode == ModeType.Multimodal)
                             {
                                 BicycleCalculations.CalcMMServiceVols(pd, IntersectionInputData, SegmentInputData, SegmentInputDataMM, arD, ref serviceVolumesMM);
