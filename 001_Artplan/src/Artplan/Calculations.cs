@@ -1282,7 +1282,7 @@ namespace Artplan
                     SerVol.Found[g, losIdx] = false;
                     do
                     {
-                        numLanes = g;
+                        numLanes = (g != 5) ? g : Int[2].NumThLanes;
                         Int[2].LTBlockProb = PctTurnsExcLanes(Int[2].isLTbay, Int[2].isRTbay, Int[2].PctLT, Int[2].PctRT);
                         TempVol = ThruVolume(Art[0].PHF, h, Int[2].LTBlockProb);
                         Int[2].AdjSatFlow = AdjSatFlow(Project.Mode, Art[0].Area, OutLaneWidth.Typical, 12, TempVol, Art[0].BaseSatFlow, Art[0].PctHeavyVeh,
@@ -1290,7 +1290,7 @@ namespace Artplan
                         Int[2].Capacity = Capacity(Int[2].AdjSatFlow, Int[2].gCthru, numLanes);
                         Int[2].vcRatio = vcRatio(TempVol, Int[2].Capacity);
                         PrevVC = Int[2].vcRatio;
-                        Int[2].CtrlDelay = SigDelay(Art[0].SigControl, Int[2].CycleLen, Int[2].gCthru, Int[2].ArvType, TempVol, Int[2].AdjSatFlow, g, Int[2].vcRatio, PrevVC);
+                        Int[2].CtrlDelay = SigDelay(Art[0].SigControl, Int[2].CycleLen, Int[2].gCthru, Int[2].ArvType, TempVol, Int[2].AdjSatFlow, numLanes, Int[2].vcRatio, PrevVC);
                         // Uses >= here, where ServiceVolsAuto uses >.
                         if (Int[2].vcRatio * Art[0].PHF >= 1.0 && MaxVC < Int[2].vcRatio)
                         {
