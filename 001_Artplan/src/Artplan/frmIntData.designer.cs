@@ -786,7 +786,7 @@ namespace Artplan
         {
             if (dgvIntData.Rows[e.RowIndex].ErrorText != "")
             {
-                mdiMain.CellDataError = false;
+                mdiMain.CellDataError = true;
             }
         }
 
