@@ -754,6 +754,10 @@ namespace Artplan
                         mdiMain.CellDataError = false;
                     }
                 }
+                else
+                {
+                    mdiMain.CellDataError = false;
+                }
             }
             else if (dgvPedSubseg.Columns[e.ColumnIndex].Name == "PctSubseg2")
             {
