@@ -837,6 +837,8 @@ namespace Artplan
 
 		private void cboStudyPeriod_Validated(object sender, System.EventArgs e)
 		{
+            StudyPeriod oldPeriod = theProject.Period;
+
             if (cboStudyPeriod.Text == "Standard K")
             {
                 theProject.Period = StudyPeriod.Standard;
@@ -857,8 +859,13 @@ namespace Artplan
                 theProject.Period = StudyPeriod.PeakHour;
             }
 
-            // The K factor is reset to the area default every time the study period is validated.
+            // The K factor is reset to the area default only when the study period changes.
             // Any area other than the first three falls to index 3.
+            if (theProject.Period == oldPeriod)
+            {
+                return;
+            }
+
             if (theArtStorageData[0].Area == AreaType.Large)
             {
                 theArtStorageData[0].Kfactor = ParmRanges.KfactDefault[0];
