@@ -172,7 +172,7 @@ namespace Artplan
                                               });
             dgvPedSubseg.EnableHeadersVisualStyles = false;
             helpPedSubseg.SetHelpKeyword(dgvPedSubseg, "HTML\\AP_PedSubLink.htm");
-            helpPedSubseg.SetHelpNavigator(dgvPedSubseg, HelpNavigator.TopicId);
+            helpPedSubseg.SetHelpNavigator(dgvPedSubseg, HelpNavigator.Topic);
             dgvPedSubseg.Location = new Point(0, 0);
             dgvPedSubseg.Name = "dgvPedSubseg";
             dgvPedSubseg.RowHeadersWidth = 62;
@@ -358,7 +358,7 @@ namespace Artplan
             ControlBox = false;
             Controls.Add(tabPkOffPk);
             helpPedSubseg.SetHelpKeyword(this, "HTML\\AP_PedSubLink.htm");
-            helpPedSubseg.SetHelpNavigator(this, HelpNavigator.TopicId);
+            helpPedSubseg.SetHelpNavigator(this, HelpNavigator.Topic);
             Name = "frmPedSubsegData";
             helpPedSubseg.SetShowHelp(this, true);
             Text = "Pedestrian SubLink Data";

@@ -144,7 +144,7 @@ namespace Artplan
             this.dgvSegData.DefaultCellStyle = dataGridViewCellStyle3;
             this.dgvSegData.EnableHeadersVisualStyles = false;
             this.helpProvider1.SetHelpKeyword(this.dgvSegData, "HTML\\AP_LinkData.htm");
-            this.helpProvider1.SetHelpNavigator(this.dgvSegData, System.Windows.Forms.HelpNavigator.TopicId);
+            this.helpProvider1.SetHelpNavigator(this.dgvSegData, System.Windows.Forms.HelpNavigator.Topic);
             this.dgvSegData.Location = new System.Drawing.Point(0, 0);
             this.dgvSegData.Name = "dgvSegData";
             this.dgvSegData.RowHeadersWidth = 75;
@@ -213,7 +213,7 @@ namespace Artplan
             // 
             this.updnPctHeavyVeh.DecimalPlaces = 1;
             this.helpProvider1.SetHelpKeyword(this.updnPctHeavyVeh, "HTML\\AP_PercentHeavyVehicles.htm");
-            this.helpProvider1.SetHelpNavigator(this.updnPctHeavyVeh, System.Windows.Forms.HelpNavigator.TopicId);
+            this.helpProvider1.SetHelpNavigator(this.updnPctHeavyVeh, System.Windows.Forms.HelpNavigator.Topic);
             this.updnPctHeavyVeh.Location = new System.Drawing.Point(350, 15);
             this.updnPctHeavyVeh.Name = "updnPctHeavyVeh";
             this.helpProvider1.SetShowHelp(this.updnPctHeavyVeh, true);
@@ -232,7 +232,7 @@ namespace Artplan
             // 
             this.updnPHF.DecimalPlaces = 3;
             this.helpProvider1.SetHelpKeyword(this.updnPHF, "HTML\\AP_PeakHourFactor.htm");
-            this.helpProvider1.SetHelpNavigator(this.updnPHF, System.Windows.Forms.HelpNavigator.TopicId);
+            this.helpProvider1.SetHelpNavigator(this.updnPHF, System.Windows.Forms.HelpNavigator.Topic);
             this.updnPHF.Increment = new decimal(new int[] {
             5,
             0,
@@ -266,7 +266,7 @@ namespace Artplan
             // 
             this.updnDfactor.DecimalPlaces = 1;
             this.helpProvider1.SetHelpKeyword(this.updnDfactor, "HTML\\AP_Dfactor.htm");
-            this.helpProvider1.SetHelpNavigator(this.updnDfactor, System.Windows.Forms.HelpNavigator.TopicId);
+            this.helpProvider1.SetHelpNavigator(this.updnDfactor, System.Windows.Forms.HelpNavigator.Topic);
             this.updnDfactor.Location = new System.Drawing.Point(101, 15);
             this.updnDfactor.Minimum = new decimal(new int[] {
             501,
@@ -290,7 +290,7 @@ namespace Artplan
             // 
             this.updnKfactor.DecimalPlaces = 1;
             this.helpProvider1.SetHelpKeyword(this.updnKfactor, "HTML\\AP_Kfactor.htm");
-            this.helpProvider1.SetHelpNavigator(this.updnKfactor, System.Windows.Forms.HelpNavigator.TopicId);
+            this.helpProvider1.SetHelpNavigator(this.updnKfactor, System.Windows.Forms.HelpNavigator.Topic);
             this.updnKfactor.Increment = new decimal(new int[] {
             1,
             0,
@@ -516,7 +516,7 @@ namespace Artplan
             this.Controls.Add(this.grpFacilityVals);
             this.Controls.Add(this.tabPkOffPk);
             this.helpProvider1.SetHelpKeyword(this, "HTML\\AP_LinkData.htm");
-            this.helpProvider1.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.TopicId);
+            this.helpProvider1.SetHelpNavigator(this, System.Windows.Forms.HelpNavigator.Topic);
             this.Name = "frmSegDataAuto";
             this.helpProvider1.SetShowHelp(this, true);
             this.Text = "Link Data (Auto)";
