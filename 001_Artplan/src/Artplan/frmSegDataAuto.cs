@@ -142,8 +142,9 @@ namespace Artplan
                 {
                     // Empty study: for an auto analysis a single row of area and class defaults is
                     // shown, with hourly volume = default AADT × K × D. The constructor ignores
-                    // the false result.
-                    dgvSegData.Rows.Add(ParmRanges.SegLengthDefault[Convert.ToInt32(arterials[0].Class) - 1],
+                    // the false result. The median items are listed in MedianType order.
+                    dgvSegData.Rows.Add(string.Empty,
+                                        ParmRanges.SegLengthDefault[Convert.ToInt32(arterials[0].Class) - 1],
                                         ParmRanges.AADTDefault[Convert.ToInt32(arterials[0].Area)],
                                         ParmRanges.AADTDefault[Convert.ToInt32(arterials[0].Area)] 
                                         * ParmRanges.KfactDefault[Convert.ToInt32(arterials[0].Area)] 
@@ -151,7 +152,7 @@ namespace Artplan
                                         ParmRanges.NumThruLanesDefault[Convert.ToInt32(arterials[0].Area)],
                                         ParmRanges.PostedSpeedDefault[Convert.ToInt32(arterials[0].Class) - 1],
                                         ParmRanges.FFSpeedDefault[Convert.ToInt32(arterials[0].Class) - 1],
-                                        ParmRanges.MedianDefault[Convert.ToInt32(arterials[0].Area)]);
+                                        MedType.Items[(int)ParmRanges.MedianDefault[Convert.ToInt32(arterials[0].Area)]]);
                 }
 
                 return false;
