@@ -796,11 +796,14 @@ namespace Artplan
 
                 if (dgvSegDataMM.Rows[e.RowIndex].Cells[1].Value.ToString() == "Custom")
                 {
-                    // Choosing Custom unlocks the specific width and seeds it with 12, both in the
-                    // grid and in the data. Any other choice locks the cell and clears it.
+                    // Choosing Custom unlocks the specific width and seeds an empty one with 12,
+                    // both in the grid and in the data. Any other choice locks the cell and clears it.
                     dgvSegDataMM.Rows[e.RowIndex].Cells[2].ReadOnly = false;
-					dgvSegDataMM.Rows[e.RowIndex].Cells[2].Value = "12";
-                    _SegDataMM[(e.RowIndex + 1)].NumOutsideLaneWidth = 12;
+                    if (string.IsNullOrEmpty(Convert.ToString(dgvSegDataMM.Rows[e.RowIndex].Cells[2].Value)))
+                    {
+					    dgvSegDataMM.Rows[e.RowIndex].Cells[2].Value = "12";
+                        _SegDataMM[(e.RowIndex + 1)].NumOutsideLaneWidth = 12;
+                    }
                 }
                 else
                 {
@@ -1055,6 +1058,22 @@ namespace Artplan
                     else if (columnName.Equals("LaneWidth") || columnName.Equals("PaveCond"))
                     {
                         dgvSegDataMM.Rows[i].Cells[_TableColumn].Value = CellValueString;
+                        if (columnName.Equals("LaneWidth"))
+                        {
+                            if (CellValueString == "Custom")
+                            {
+                                dgvSegDataMM.Rows[i].Cells[2].ReadOnly = false;
+                                if (string.IsNullOrEmpty(Convert.ToString(dgvSegDataMM.Rows[i].Cells[2].Value)))
+                                {
+                                    dgvSegDataMM.Rows[i].Cells[2].Value = "12";
+                                }
+                            }
+                            else
+                            {
+                                dgvSegDataMM.Rows[i].Cells[2].ReadOnly = true;
+                                dgvSegDataMM.Rows[i].Cells[2].Value = null;
+                            }
+                        }
                     }
                     else if (columnName.Equals("SidePath"))
                     {
