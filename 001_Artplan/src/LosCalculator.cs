@@ -288,7 +288,7 @@ internal class LosCalculator
           intersections[seg + 1].LTBlockProb = Calculations.PctTurnsExcLanes(intersections[seg + 1].isLTbay, intersections[seg + 1].isRTbay, intersections[seg + 1].PctLT, intersections[seg + 1].PctRT);
           thruVolume = Calculations.ThruVolume(arterial[0].PHF, segments[seg].DDHV, intersections[seg + 1].LTBlockProb);
           satFlow = Calculations.AdjSatFlow(project.Mode, arterial[0].Area, segmentsMM[seg].OutsideLaneWidth, segmentsMM[seg].NumOutsideLaneWidth, thruVolume, arterial[0].BaseSatFlow, arterial[0].PctHeavyVeh, intersections[seg + 1].NumThLanes, segments[seg].MedType, segments[seg].PostSpeed, intersections[seg + 1].isLTbay, intersections[seg + 1].isRTbay, intersections[seg + 1].PctLT, intersections[seg + 1].PctRT, intersections[seg + 1].CycleLen);
-          capacity = Calculations.Capacity(satFlow, intersections[seg + 1].gCthru, intersections[seg].NumThLanes);
+          capacity = Calculations.Capacity(satFlow, intersections[seg + 1].gCthru, intersections[seg + 1].NumThLanes);
           prevVolCapRatio = volCapRatio;
           volCapRatio = Calculations.vcRatio(thruVolume, capacity);
           // The first segment has no predecessor, so it uses its own ratio. This also stops the
