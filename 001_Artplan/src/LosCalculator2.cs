@@ -215,7 +215,7 @@ class LosCalculator2
                     AutoFactor[B] = LosCalculator3.ComputeWeightedLosPoints(SegmentMM[B].SubSeg[ConstantTable.GetInt(2)].SubSegLOSpoints, SegmentMM[B].SubSeg[ConstantTable.GetInt(0)].SubSegLOSpoints, SegmentMM[B].SubSeg[ConstantTable.GetInt(1)].SubSegLOSpoints, SegmentMM[B].SubSeg[ConstantTable.GetInt(2)].SubSegPct, SegmentMM[B].SubSeg[ConstantTable.GetInt(0)].SubSegPct, SegmentMM[B].SubSeg[ConstantTable.GetInt(1)].SubSegPct, Segment[B].Length);
                     SegmentMM[B].PedLinkLOS = CalculationsMM.MultimodalLOS(AutoFactor[B]);
 
-                    AccumulateWeighted(ref WeightedSum, LinkFactor[B], Segment[B].Length + Node[B].Width);
+                    AccumulateWeighted(ref WeightedSum, AutoFactor[B], Segment[B].Length + Node[B].Width);
                 }
 
                 // A score above the threshold means the last step went too far. PrevVolume was
