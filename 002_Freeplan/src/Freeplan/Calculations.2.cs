@@ -63,9 +63,10 @@ internal class RampCalculator
     }
 
     /// <summary>
-    /// Walks upstream from segment i to the nearest on-ramp, adding segment lengths, and returns
-    /// the distance, or 0 when an off-ramp or weaving segment comes first. Callers must pass i
-    /// &gt;= 1 when the upstream type is a ramp, since seg[i - 1] is read directly.
+    /// Walks upstream from segment i to the nearest ramp, adding segment lengths, and returns
+    /// the distance. An off-ramp segment gets 0 when an off-ramp or weaving segment comes first.
+    /// Callers must pass i &gt;= 1 when the upstream type is a ramp, since seg[i - 1] is read
+    /// directly.
     /// </summary>
     public static int GetUpstreamRampLength(int i, SegmentType segType, SegmentType upType, SegmentType downType, System.Collections.Generic.List<SegmentData> seg, double notUsed)
     {
@@ -82,7 +83,7 @@ internal class RampCalculator
                 if (seg[j].SegTypeInput == SegmentType.OnRamp)
                     return (int)(length + seg[j].Length);
                 if (seg[j].SegTypeInput == SegmentType.OffRamp || seg[j].SegTypeInput == SegmentType.Weaving)
-                    return (int)length;
+                    return segType == SegmentType.OffRamp ? 0 : (int)length;
                 length += seg[j].Length;
             }
         }
