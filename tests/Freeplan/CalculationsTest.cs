@@ -105,6 +105,23 @@ namespace Tests.Freeplan
         }
 
         [Fact]
+        public void AuxiliaryLaneAddsAShareOfALanesCapacity()
+        {
+            ProjectData proj = new ProjectData();
+            FreewayData fwy = TenPercentTrucks();
+            List<SegmentData> segs = new List<SegmentData>();
+            segs.Add(NewSegment(SegmentType.Basic, fwy));
+            segs[0].NumAuxLanes = 1;
+            fwy.TotalSegs = 1;
+            fwy.Length = 1;
+
+            Calculations.CalcResults(2, 4000, ref proj, ref fwy, ref segs);
+
+            // 3 lanes at 2400 pc/h plus one auxiliary lane at 0.6 of 2400 (1 mi): 8640.
+            Assert.Equal(8640, segs[0].CapacityPC);
+        }
+
+        [Fact]
         public void OffRampQueueAtSignalledRampEnd()
         {
             ProjectData proj = new ProjectData();

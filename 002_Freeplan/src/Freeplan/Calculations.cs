@@ -522,10 +522,10 @@ namespace Freeplan
                         {
                             if (Seg[i].NumAuxLanes > 0)
                             {
-                                // The length-based factor is multiplied by the auxiliary lane
-                                // count and added to the through-lane capacity. With no auxiliary
-                                // lanes it adds nothing.
-                                jamDensity = CalcMergingLimit(Seg[i].Length);
+                                // The length-based factor scales one lane's capacity, is
+                                // multiplied by the auxiliary lane count and added to the
+                                // through-lane capacity. With no auxiliary lanes it adds nothing.
+                                jamDensity = CalcMergingLimit(Seg[i].Length) * LosFunctions.GetCapacity(Seg[i].FFSpeed);
                             }
                             else
                             {
@@ -673,18 +673,16 @@ namespace Freeplan
         // Function to check weaving segments
         public static void CheckWeavingSegments(ref List<SegmentData> Segs, FreewayData Fwy)
         {
-            double adjPHF = Fwy.PHF * Fwy.LocAdjFact;
-
             // start at 1 to ignore first segment because it defaults to basic
             for (int i = 1, loopTo = Fwy.TotalSegs - 1; i <= loopTo; i++)
             {
                 if (Segs[i].SegTypeInput == SegmentType.Weaving)
                 {
-                    // Here AdjDemandVeh is divided by PHF again, so these flows carry the peaking
-                    // adjustment twice relative to DemandVolumesCalc.
-                    double vol_rm_adjpc = Segs[i].OnRamp[0].AdjDemandVeh / (CalcHeavyVehFactor(Segs[i].OnRamp[0].PctHV, Segs[i].Terrain) * adjPHF);
-                    double vol_rm_adjpc1 = Segs[i].OffRamp[0].AdjDemandVeh / (CalcHeavyVehFactor(Segs[i].OffRamp[0].PctHV, Segs[i].Terrain) * adjPHF);
-                    double vol_fw_adjpc = (Segs[i].AdjDemandVeh - Segs[i].OnRamp[0].AdjDemandVeh) / (CalcHeavyVehFactor(Segs[i].PctHV, Segs[i].Terrain) * adjPHF);
+                    // AdjDemandVeh already carries the peaking adjustment from DemandVolumesCalc,
+                    // so these flows are only converted to passenger cars here.
+                    double vol_rm_adjpc = Segs[i].OnRamp[0].AdjDemandVeh / (CalcHeavyVehFactor(Segs[i].OnRamp[0].PctHV, Segs[i].Terrain));
+                    double vol_rm_adjpc1 = Segs[i].OffRamp[0].AdjDemandVeh / (CalcHeavyVehFactor(Segs[i].OffRamp[0].PctHV, Segs[i].Terrain));
+                    double vol_fw_adjpc = (Segs[i].AdjDemandVeh - Segs[i].OnRamp[0].AdjDemandVeh) / (CalcHeavyVehFactor(Segs[i].PctHV, Segs[i].Terrain));
 
                     // Exceeds maximum length, treated as basic segment
                     if (Segs[i].WeaveInputs.WeaveDist >= WeavingSegCalcs.WeavingMaxLength(vol_rm_adjpc, vol_rm_adjpc1,
@@ -925,7 +923,7 @@ namespace Freeplan
                         if (Seg[i - 2].Results.DensityPC > Seg[i].Results.DensityPC)
                         {
                             Seg[i - 1].Results.AvgSpeed = Seg[i - 2].Results.AvgSpeed;
-                            Seg[i - 1].Results.TravTimeAvg = Seg[i - 1].Length / 5280d / Seg[i].Results.AvgSpeed;
+                            Seg[i - 1].Results.TravTimeAvg = Seg[i - 1].Length / 5280d / Seg[i - 2].Results.AvgSpeed;
                             Seg[i - 1].Results.DensityPC = Seg[i - 2].Results.DensityPC;
                             Seg[i - 1].Results.LOSdensity = LosFunctions.GetLosGrade(Seg[i - 2].Results.DensityPC, Fwy.Area);
                             Seg[i - 1].AdjCapacityPC = Seg[i - 2].AdjCapacityPC;
@@ -949,6 +947,13 @@ namespace Freeplan
                     // Provisional value, replaced by the off-ramp pass on the next segment when
                     // that is an off-ramp.
                     Seg[i].Results.AvgSpeed = Seg[i - 1].Results.AvgSpeed;
+                    if (t != SegmentType.OffRamp)
+                    {
+                        Seg[i].Results = LosFunctions.CalculateResults(Seg[i].AdjDemandPC, Seg[i].FFSpeed, z,
+                                                                            Seg[i].Length, Seg[i - 1].Length, Seg[i - 1].Results.AvgSpeed, Fwy.Area);
+                        Seg[i].Results.DemandCapRatio = Seg[i].AdjDemandPC / Seg[i].AdjCapacityPC;
+                        Seg[i].Results.TravTimeAvg = Seg[i].Length / 5280d / Seg[i].Results.AvgSpeed;
+                    }
                 }
 
                 // Weaving Analysis
