@@ -182,12 +182,12 @@ namespace Freeplan
             // Each lane type's share of capacity, in whole percent. With the defaults: 1200/3000
             // gives 40 for manual and 60 for ACM. Convert.ToInt32 rounds to nearest, with ties
             // going to even.
-            capacityManual = Convert.ToInt32(saturationFlowRateManual * NumManualLanes / totalCapacity * 100);
-            capacityACM = Convert.ToInt32(saturationFlowRateACM * NumACMLanes / totalCapacity * 100);
+            capacityManual = totalCapacity > 0 ? Convert.ToInt32(saturationFlowRateManual * NumManualLanes / totalCapacity * 100) : 0;
+            capacityACM = totalCapacity > 0 ? Convert.ToInt32(saturationFlowRateACM * NumACMLanes / totalCapacity * 100) : 0;
             // Payment shares are renormalised over manual plus ACM only, leaving ETC out. Defaults
             // give 40 and 60.
-            pctPayManual = Convert.ToInt32(PctManual / (PctManual + PctACM) * 100);
-            pctPayACM = Convert.ToInt32(PctACM / (PctManual + PctACM) * 100);
+            pctPayManual = PctManual + PctACM > 0 ? Convert.ToInt32(PctManual / (PctManual + PctACM) * 100) : 0;
+            pctPayACM = PctManual + PctACM > 0 ? Convert.ToInt32(PctACM / (PctManual + PctACM) * 100) : 0;
             if (NumManualLanes > 0)
             {
                 // Inside the 1:3 to 3:1 ratio band the mixed-plaza equations apply; outside it the
@@ -398,7 +398,7 @@ namespace Freeplan
 
             // Speed and Delay
             // Regular Lanes
-            Res.AvgSpeedTollRegular = InVol * (1 - PctETC / 100) / numManPlusACMLanes / Res.DensityTollOverall;
+            Res.AvgSpeedTollRegular = InVol * (1 - PctETC / 100) / numManPlusACMLanes / Res.DensityTollRegular;
 
             // Overall
             Res.AvgSpeed = (Res.AvgSpeedTollETC * InVol * PctETC / 100 + Res.AvgSpeedTollRegular * InVol * (1 - PctETC / 100)) / InVol;
