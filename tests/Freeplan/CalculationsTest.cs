@@ -164,7 +164,7 @@ namespace Tests.Freeplan
 
             // Flows (pc/h): ramp-ramp 0.05 * 630 = 31.5, ramp-fwy 598.5, fwy-ramp 525 - 31.5 =
             // 493.5, fwy-fwy 4200 - 493.5 = 3706.5; weaving 1092 of 4830, VR 0.2261.
-            // Maximum length 5728 * (1 + 1123.5 / 4830)^1.6 - 1566 * 2 = 4872 ft > 3000: a weave.
+            // Maximum length 5728 * (1 + 1092 / 4830)^1.6 - 1566 * 2 = 4805 ft > 3000: a weave.
             Assert.Equal(SegmentType.Weaving, segs[1].SegTypeAnalysis);
             // Capacity (2400 - 438.2 * 1.2261^1.6 + 0.0765 * 3000 + 119.8 * 2) * 3 = 6785.8 -> 6786.
             Assert.Equal(6786, segs[1].CapacityPC);

@@ -133,7 +133,7 @@ namespace Freeplan
         // should still be analysed as a weave.
         double MaxLength;
 		//HCM02 13-53
-		MaxLength = 5728 * Math.Pow((1 + (AdjOnRampVol + AdjOffRampVol - rampToRampProp * AdjOnRampVol) / 
+		MaxLength = 5728 * Math.Pow((1 + (AdjOnRampVol + AdjOffRampVol - 2 * rampToRampProp * AdjOnRampVol) / 
             (FreewayVol + AdjOnRampVol)), 1.6) - 1566*numWeaveLanes;
         return MaxLength;
         }//end WeavingMaxLength
