@@ -127,11 +127,17 @@ namespace Freeplan
         // Reset ramp data
         private void mclCancel(object sender, EventArgs e)
         {
-            // Restores only length, cycle and g/C, and always from the first off-ramp of the
-            // segment, not from m_OffRampIndex.
-            OffRamp.Length = m_SegmentList[m_SegmentIndex].OffRamp[0].Length;
-            OffRamp.SignalCycle = m_SegmentList[m_SegmentIndex].OffRamp[0].SignalCycle;
-            OffRamp.SignalgC = m_SegmentList[m_SegmentIndex].OffRamp[0].SignalgC;
+            // Restores the stored values of the off-ramp being edited (m_OffRampIndex).
+            OffRamp.Length = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].Length;
+            OffRamp.SigLocation = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SigLocation;
+            OffRamp.SigControl = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SigControl;
+            OffRamp.SignalCycle = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalCycle;
+            OffRamp.SignalgC = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalgC;
+            OffRamp.SignalRTOR = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalRTOR;
+            OffRamp.SignalDistFromRamp = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalDistFromRamp;
+            OffRamp.SignalArrivalRate = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalArrivalRate;
+            OffRamp.SignalArrivalType = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalArrivalType;
+            OffRamp.SignalLanes = m_SegmentList[m_SegmentIndex].OffRamp[m_OffRampIndex].SignalLanes;
 
             ExitForm();
         }
