@@ -72,10 +72,12 @@ namespace Freeplan
         {
             // One-based for the label, so rowIndex 0 reads "Segment # 1"; freewaySegData turns it
             // back into a list index.
+            clickOk = false;
             ramPointer = rowIndex + 1;
             lblIntInfo.Text = "Segment # " + ramPointer + ":  From " + fromStreet + " to " + toStreet;
             freewaySegData();
             ShowDialog(parent);
+            IsOpen = false;
             return mySegData;
         }
 
@@ -180,7 +182,7 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// Only demand is checked. Each failure cancels the edit, keeping focus in the cell, and
+        /// Demand and truck percentage are checked. Each failure cancels the edit, keeping focus in the cell, and
         /// raises the shared error flag.
         /// </summary>
         private void dgvBasicSegData_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -208,6 +210,16 @@ namespace Freeplan
                 if (!InputValidation.IsUnsignedInteger(e.FormattedValue.ToString()))
                 {
                     dgvBasicSegData.Rows[e.RowIndex].ErrorText = "Demand must be a positive integer value";
+                    e.Cancel = true;
+                    mdiMain.CellDataError = true;
+                }
+            }
+            else if (dgvBasicSegData.Columns[e.ColumnIndex].Name == "colPctTrks")
+            {
+                if (!InputValidation.IsNumeric(e.FormattedValue.ToString()))
+                {
+                    MessageBox.Show("% Trucks must be a numeric value.", "Input Data Error",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                     e.Cancel = true;
                     mdiMain.CellDataError = true;
                 }
