@@ -136,10 +136,10 @@ namespace Freeplan
 				// The ramp type text set in fillCellData decides which length field receives the
 				// shared length column, so the two strings must match.
 				if (dgvRampData.Rows[i - 1].Cells["colRampType"].Value.ToString() == "On-Ramp")
-					Ramp[i - 1].OnRampAccelLength = Convert.ToInt32(dgvRampData.Rows[i - 1].Cells["colAccelDecelLength"].Value);
+					Ramp[i - 1].OnRampAccelLength = Convert.ToInt32(Convert.ToDouble(dgvRampData.Rows[i - 1].Cells["colAccelDecelLength"].Value));
 				else
-					Ramp[i - 1].OffRampDecelLength = Convert.ToInt32(dgvRampData.Rows[i - 1].Cells["colAccelDecelLength"].Value);
-				Ramp[i - 1].FFS = Convert.ToInt32(dgvRampData.Rows[i - 1].Cells["colFFS"].Value);
+					Ramp[i - 1].OffRampDecelLength = Convert.ToInt32(Convert.ToDouble(dgvRampData.Rows[i - 1].Cells["colAccelDecelLength"].Value));
+				Ramp[i - 1].FFS = Convert.ToInt32(Convert.ToDouble(dgvRampData.Rows[i - 1].Cells["colFFS"].Value));
 				// EditedFormattedValue is read so that a check box clicked but not yet committed
 				// still counts.
 				Ramp[i - 1].RampAnalysis = Convert.ToBoolean(dgvRampData.Rows[i - 1].Cells["colRampAnal"].EditedFormattedValue);
@@ -180,6 +180,8 @@ namespace Freeplan
 			// Column indexes follow the AddRange order in InitializeComponent: 7 is colRampAnal
 			// and 8 is colEdit. Reordering or inserting columns there changes which cells these
 			// branches react to.
+			if (e < 0)
+				return;
 			if (column == 7)
 			{
 				// Clicking a check box does not commit it at once, so Value still holds the old
