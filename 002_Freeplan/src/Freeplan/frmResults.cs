@@ -573,6 +573,7 @@ namespace Freeplan
             InputSegType.DefaultCellStyle = dataGridViewCellStyle5;
             InputSegType.HeaderText = "Input Segment Type";
             InputSegType.Name = "InputSegType";
+            InputSegType.SortMode = DataGridViewColumnSortMode.NotSortable;
             InputSegType.Width = 80;
             // 
             // AnalysisSegType
