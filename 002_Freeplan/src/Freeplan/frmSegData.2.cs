@@ -488,10 +488,11 @@ public partial class frmSegData : System.Windows.Forms.Form
                         // Inserting here moves the plaza and every later segment down one index in
                         // both _segs and the grid.
                         AddSegAtLocation(SegmentType.OffRamp, intSegNum);
+                        intSegNum++;
                     }
                     if (_segs[intSegNum + 1].SegTypeInput != SegmentType.OnRamp)
                     {
-                        AddSegAtLocation(SegmentType.OnRamp, intSegNum + 2);
+                        AddSegAtLocation(SegmentType.OnRamp, intSegNum + 1);
                     }
                     _segs[intSegNum - 1].OffRamp[0].DemandVeh = (int)dvTrad;
                     _segs[intSegNum + 1].OnRamp[0].DemandVeh = _segs[intSegNum - 1].OffRamp[0].DemandVeh;
@@ -882,16 +883,21 @@ public partial class frmSegData : System.Windows.Forms.Form
                                     MessageBox.Show("A basic segment must be between a weaving segment and an on-ramp.", "Input Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     dgvSegData.Rows[e.RowIndex].Cells[2].Value = "Basic Segment";
                                     dgvSegData.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Empty;
+                                    _segs[intSegRow].SegTypeInput = SegmentType.Basic;
+                                    ResetSegVals(intSegRow);
                                 }
-                                dgvSegData.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Yellow;
-                                // Weaving default is 3000 ft, and WeaveDist starts equal to the
-                                // segment length.
-                                dgvSegData.Rows[e.RowIndex].Cells[ColSegLen].Value = 3000;
-                                _segs[intSegRow].Length = Convert.ToDouble(dgvSegData.Rows[(e.RowIndex)].Cells[ColSegLen].Value);
-                                _segs[intSegRow].WeaveInputs.WeaveDist = _segs[intSegRow].Length;
-                                dgvSegData.Rows[e.RowIndex].Cells[ColNumThruLanes].ReadOnly = false;
-                                _segs[intSegRow].SegTypeInput = SegmentType.Weaving;
-                                ResetSegVals(intSegRow);
+                                else
+                                {
+                                    dgvSegData.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Yellow;
+                                    // Weaving default is 3000 ft, and WeaveDist starts equal to the
+                                    // segment length.
+                                    dgvSegData.Rows[e.RowIndex].Cells[ColSegLen].Value = 3000;
+                                    _segs[intSegRow].Length = Convert.ToDouble(dgvSegData.Rows[(e.RowIndex)].Cells[ColSegLen].Value);
+                                    _segs[intSegRow].WeaveInputs.WeaveDist = _segs[intSegRow].Length;
+                                    dgvSegData.Rows[e.RowIndex].Cells[ColNumThruLanes].ReadOnly = false;
+                                    _segs[intSegRow].SegTypeInput = SegmentType.Weaving;
+                                    ResetSegVals(intSegRow);
+                                }
                             }
                         }
                     }
@@ -899,12 +905,7 @@ public partial class frmSegData : System.Windows.Forms.Form
                     {
                         if (_segs[intSegRow].SegTypeInput != SegmentType.OnRamp)
                         {
-                            if ((e.RowIndex != _segs.Count - 1 && _segs[intSegRow + 1].SegTypeInput == SegmentType.RampOverlap))
-                            {
-                                MessageBox.Show("The segment preceding an overlap segment must be an on-ramp.", "Input Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                dgvSegData.Rows[e.RowIndex].Cells[2].Value = "On-Ramp";
-                            }
-                            else if (e.RowIndex != 0 && _segs[intSegRow - 1].SegTypeInput == SegmentType.RampOverlap)
+                            if (e.RowIndex != 0 && _segs[intSegRow - 1].SegTypeInput == SegmentType.RampOverlap)
                             {
                                 MessageBox.Show("The segment following an overlap segment must be an off-ramp.", "Input Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 dgvSegData.Rows[e.RowIndex].Cells[2].Value = "Off-Ramp";
@@ -946,16 +947,21 @@ public partial class frmSegData : System.Windows.Forms.Form
                                 MessageBox.Show("A basic segment must be between an off-ramp and an on-ramp.", "Input Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 dgvSegData.Rows[e.RowIndex].Cells[2].Value = "Basic Segment";
                                 dgvSegData.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Empty;
+                                _segs[intSegRow].SegTypeInput = SegmentType.Basic;
+                                ResetSegVals(intSegRow);
                             }
-                            dgvSegData.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Yellow;
-                            dgvSegData.Rows[e.RowIndex].Cells[ColSegLen].Value = 1500;
-                            _segs[intSegRow].Length = Convert.ToDouble(dgvSegData.Rows[(e.RowIndex)].Cells[ColSegLen].Value);
-                            dgvSegData.Rows[e.RowIndex].Cells[ColNumThruLanes].ReadOnly = false;
-                            // Clears the on-ramp demand left from an earlier on-ramp or weaving
-                            // type.
-                            _segs[intSegRow].OnRamp[0].DemandVeh = 0;
-                            _segs[intSegRow].SegTypeInput = SegmentType.OffRamp;
-                            ResetSegVals(intSegRow);
+                            else
+                            {
+                                dgvSegData.Rows[e.RowIndex].Cells[3].Style.BackColor = Color.Yellow;
+                                dgvSegData.Rows[e.RowIndex].Cells[ColSegLen].Value = 1500;
+                                _segs[intSegRow].Length = Convert.ToDouble(dgvSegData.Rows[(e.RowIndex)].Cells[ColSegLen].Value);
+                                dgvSegData.Rows[e.RowIndex].Cells[ColNumThruLanes].ReadOnly = false;
+                                // Clears the on-ramp demand left from an earlier on-ramp or weaving
+                                // type.
+                                _segs[intSegRow].OnRamp[0].DemandVeh = 0;
+                                _segs[intSegRow].SegTypeInput = SegmentType.OffRamp;
+                                ResetSegVals(intSegRow);
+                            }
                         }
                     }
                     else if (dgvSegData.Rows[e.RowIndex].Cells[2].Value.ToString() == "Toll Plaza")
@@ -1370,6 +1376,7 @@ public partial class frmSegData : System.Windows.Forms.Form
 
                 if (!Streturn)
                 {
+                    _segs.RemoveAt(_segs.Count - 1);
                     return;
                 }
                 object[] AddRowsToGrid = new System.Object[13];
@@ -1446,13 +1453,16 @@ public partial class frmSegData : System.Windows.Forms.Form
                 objNewSeg.BackOfQue[0] = new RampQueueOutput();
                 _segs.Insert(intSegNumber, objNewSeg);
                 // The grid row is inserted only after this call, so grid row intSegNumber is still
-                // the row that was at this index. Its values, segment type included, are copied
-                // into the new SegmentData.
+                // the row that was at this index. Its values are copied into the new SegmentData,
+                // and the segment type is then set back to objSegType.
                 bool booInputIsValid = UpdateSegmentArrayDataFromForm(intSegNumber, intSegNumber);
                 if (!booInputIsValid)
                 {
+                    _segs.RemoveAt(intSegNumber);
                     return;
                 }
+                _segs[intSegNumber].SegTypeInput = objSegType;
+                _segs[intSegNumber].SegTypeAnalysis = objSegType;
                 if (objSegType == SegmentType.Basic)
                 {
                     AddRowsToGrid = new System.Object[13];
@@ -1727,13 +1737,14 @@ public partial class frmSegData : System.Windows.Forms.Form
         }
         
         /// <summary>
-        /// A set CloseFormError makes this return at once, without syncing or cancelling. Otherwise
+        /// A set CloseFormError on a close already cancelled by validation makes this return at
+        /// once, without syncing. Otherwise
         /// every row is synced, and closing is cancelled while the sync fails or a cell error is
         /// pending.
         /// </summary>
         private void FormUnloadEvent(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            if ((mdiMain.CloseFormError))
+            if ((mdiMain.CloseFormError) && e.Cancel)
             {
                 return;
             }
