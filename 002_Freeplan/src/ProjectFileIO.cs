@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 using Freeplan;
 
 class ProjectFileIO
@@ -565,14 +566,14 @@ class ProjectFileIO
             }
         }
         textWriter.WriteElementString("AADT", fwyData.AADT.ToString());
-        textWriter.WriteElementString("KFactor_PLN", fwyData.Kfactor.ToString());
-        textWriter.WriteElementString("DFactor_PLN", fwyData.Dfactor.ToString());
+        textWriter.WriteElementString("KFactor_PLN", fwyData.Kfactor.ToString(CultureInfo.InvariantCulture));
+        textWriter.WriteElementString("DFactor_PLN", fwyData.Dfactor.ToString(CultureInfo.InvariantCulture));
         textWriter.WriteElementString("DDHV", fwyData.DDHV.ToString());
-        textWriter.WriteElementString("PHF", fwyData.PHF.ToString());
-        textWriter.WriteElementString("HVPct", fwyData.PctHeavyVeh.ToString());
+        textWriter.WriteElementString("PHF", fwyData.PHF.ToString(CultureInfo.InvariantCulture));
+        textWriter.WriteElementString("HVPct", fwyData.PctHeavyVeh.ToString(CultureInfo.InvariantCulture));
         // The two-decimal format rounds the stored factor, e.g. 0.987 is written as "0.99", and
         // the load restores the rounded value.
-        textWriter.WriteElementString("LocalAdjFactor", fwyData.LocAdjFact.ToString("0.00"));
+        textWriter.WriteElementString("LocalAdjFactor", fwyData.LocAdjFact.ToString("0.00", CultureInfo.InvariantCulture));
         {
             if (fwyData.RampMetering)
             {
@@ -587,7 +588,7 @@ class ProjectFileIO
         // segData.Count.
         textWriter.WriteElementString("NumberOfSegments", Convert.ToString(fwyData.TotalSegs));
         // Four decimals: a length of 3.14159 is stored as "3.1416".
-        textWriter.WriteElementString("FwyLength", fwyData.Length.ToString("0.0000"));
+        textWriter.WriteElementString("FwyLength", fwyData.Length.ToString("0.0000", CultureInfo.InvariantCulture));
         textWriter.WriteElementString("MaxSerVol", fwyData.MaxSerVol.ToString());
         if (mdiMain.WriteResultsToXMLfile)
         {
@@ -730,7 +731,7 @@ class ProjectFileIO
                 textWriter.WriteElementString("SegmentType", "Weaving");
                 textWriter.WriteElementString("WeavingType", (segData[i - 1].WeaveInputs.Type == WeaveType.OneSided) ? "OneSide" : "TwoSide");
                 textWriter.WriteElementString("ShortLength", segData[i - 1].WeaveInputs.WeaveDist.ToString());
-                textWriter.WriteElementString("RampToRampProp", segData[i - 1].WeaveInputs.RampToRampProp.ToString());
+                textWriter.WriteElementString("RampToRampProp", segData[i - 1].WeaveInputs.RampToRampProp.ToString(CultureInfo.InvariantCulture));
                 // A one-sided weave uses the freeway-ramp counts and weave lanes, and a two-sided
                 // weave uses the ramp-to-ramp count. The unused fields get "N/A", which the reader
                 // turns into 0.
@@ -766,7 +767,7 @@ class ProjectFileIO
                 textWriter.WriteElementString("SegmentType", "Toll Plaza");
             }
 
-            textWriter.WriteElementString("Length", Convert.ToString(segData[i - 1].Length));
+            textWriter.WriteElementString("Length", Convert.ToString(segData[i - 1].Length, CultureInfo.InvariantCulture));
             textWriter.WriteElementString("DemandVeh", Convert.ToString(segData[i - 1].DemandVeh));
             textWriter.WriteElementString("AdjDemandPC", segData[i - 1].AdjDemandPC.ToString("0"));
             textWriter.WriteElementString("NumberOfLanes_Thru", segData[i - 1].NumThruLanes.ToString());
@@ -795,14 +796,14 @@ class ProjectFileIO
                 textWriter.WriteElementString("ManualLanes", segData[i - 1].TollPlaza.NumManLanes.ToString());
                 textWriter.WriteElementString("CoinMachineLanes", segData[i - 1].TollPlaza.NumACMLanes.ToString());
                 textWriter.WriteElementString("ETC_Lanes", segData[i - 1].TollPlaza.NumETCLanes.ToString());
-                textWriter.WriteElementString("ManualPct", segData[i - 1].TollPlaza.PctManPay.ToString());
-                textWriter.WriteElementString("CoinMachinePct", segData[i - 1].TollPlaza.PctACMPay.ToString());
-                textWriter.WriteElementString("ETC_Pct", segData[i - 1].TollPlaza.PctETCPay.ToString());
-                textWriter.WriteElementString("ManualServTime", segData[i - 1].TollPlaza.AvgServTimeMan.ToString());
-                textWriter.WriteElementString("CoinMachineServTime", segData[i - 1].TollPlaza.AvgServTimeACM.ToString());
+                textWriter.WriteElementString("ManualPct", segData[i - 1].TollPlaza.PctManPay.ToString(CultureInfo.InvariantCulture));
+                textWriter.WriteElementString("CoinMachinePct", segData[i - 1].TollPlaza.PctACMPay.ToString(CultureInfo.InvariantCulture));
+                textWriter.WriteElementString("ETC_Pct", segData[i - 1].TollPlaza.PctETCPay.ToString(CultureInfo.InvariantCulture));
+                textWriter.WriteElementString("ManualServTime", segData[i - 1].TollPlaza.AvgServTimeMan.ToString(CultureInfo.InvariantCulture));
+                textWriter.WriteElementString("CoinMachineServTime", segData[i - 1].TollPlaza.AvgServTimeACM.ToString(CultureInfo.InvariantCulture));
                 textWriter.WriteElementString("ETC_FreeFlowSpeed", segData[i - 1].TollPlaza.ETCLaneFFS.ToString());
                 textWriter.WriteElementString("OpenRoadTollLanes", segData[i - 1].TollPlaza.NumORTLanes.ToString());
-                textWriter.WriteElementString("PropDemand", segData[i - 1].TollPlaza.PropTraditional.ToString());
+                textWriter.WriteElementString("PropDemand", segData[i - 1].TollPlaza.PropTraditional.ToString(CultureInfo.InvariantCulture));
             }
 
             if (mdiMain.WriteResultsToXMLfile)
@@ -859,7 +860,7 @@ class ProjectFileIO
 
                         textWriter.WriteElementString("DemandVeh", segData[i - 1].OffRamp[j].DemandVeh.ToString());
                         textWriter.WriteElementString("AdjDemandPC", segData[i - 1].OffRamp[j].AdjDemandPC.ToString("0"));
-                        textWriter.WriteElementString("HVPct", segData[i - 1].OffRamp[j].PctHV.ToString("0.0"));
+                        textWriter.WriteElementString("HVPct", segData[i - 1].OffRamp[j].PctHV.ToString("0.0", CultureInfo.InvariantCulture));
                         // PctTrucks repeats the heavy-vehicle percentage for report use. The
                         // reader takes HVPct only.
                         textWriter.WriteElementString("PctTrucks", segData[i - 1].OffRamp[j].PctHV.ToString("0.0"));
@@ -892,15 +893,15 @@ class ProjectFileIO
                             {
                                 textWriter.WriteElementString("SignalControl", "Actuated");
                             }
-                            textWriter.WriteElementString("SignalCycle", segData[i - 1].OffRamp[j].SignalCycle.ToString());
-                            textWriter.WriteElementString("SignalgC", segData[i - 1].OffRamp[j].SignalgC.ToString());
+                            textWriter.WriteElementString("SignalCycle", segData[i - 1].OffRamp[j].SignalCycle.ToString(CultureInfo.InvariantCulture));
+                            textWriter.WriteElementString("SignalgC", segData[i - 1].OffRamp[j].SignalgC.ToString(CultureInfo.InvariantCulture));
                             textWriter.WriteElementString("SignalRTOR", segData[i - 1].OffRamp[j].SignalRTOR.ToString());
                             // Distance, arrival and lane data apply only to a downstream signal
                             // and are left out for other locations.
                             if (segData[i - 1].OffRamp[j].SigLocation == SignalLocation.SignalDownstream)
                             {
-                                textWriter.WriteElementString("SignalDistanceFromRamp", segData[i - 1].OffRamp[j].SignalDistFromRamp.ToString());
-                                textWriter.WriteElementString("SignalArrivalFlowRate", segData[i - 1].OffRamp[j].SignalArrivalRate.ToString());
+                                textWriter.WriteElementString("SignalDistanceFromRamp", segData[i - 1].OffRamp[j].SignalDistFromRamp.ToString(CultureInfo.InvariantCulture));
+                                textWriter.WriteElementString("SignalArrivalFlowRate", segData[i - 1].OffRamp[j].SignalArrivalRate.ToString(CultureInfo.InvariantCulture));
                                 textWriter.WriteElementString("SignalArrivalType", segData[i - 1].OffRamp[j].SignalArrivalType.ToString());
                                 textWriter.WriteElementString("SignalNumberOfLanes", segData[i - 1].OffRamp[j].SignalLanes.ToString());
                             }
@@ -918,7 +919,7 @@ class ProjectFileIO
 
                         textWriter.WriteElementString("DemandVeh", segData[i - 1].OnRamp[j].DemandVeh.ToString());
                         textWriter.WriteElementString("AdjDemandPC", segData[i - 1].OnRamp[j].AdjDemandPC.ToString("0"));
-                        textWriter.WriteElementString("HVPct", segData[i - 1].OnRamp[j].PctHV.ToString("0.0"));
+                        textWriter.WriteElementString("HVPct", segData[i - 1].OnRamp[j].PctHV.ToString("0.0", CultureInfo.InvariantCulture));
                         textWriter.WriteElementString("PctTrucks", segData[i - 1].OnRamp[j].PctHV.ToString("0.0"));
                         textWriter.WriteElementString("NumberOfLns", segData[i - 1].OnRamp[j].NumLanes.ToString());
                         textWriter.WriteElementString("AccelLength", segData[i - 1].OnRamp[j].OnRampAccelLength.ToString());

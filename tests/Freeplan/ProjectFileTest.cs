@@ -64,8 +64,16 @@ namespace Tests.Freeplan
             return segs;
         }
 
-        [Fact]
-        public void SavedAndReopenedProjectGivesTheSameResults()
+        // de-DE writes a decimal comma.
+        [Theory]
+        [InlineData("")]
+        [InlineData("de-DE")]
+        public void SavedAndReopenedProjectGivesTheSameResults(string culture)
+        {
+            Culture.Run(culture, SaveReopenAndCompare);
+        }
+
+        static void SaveReopenAndCompare()
         {
             ProjectData proj = new ProjectData();
             FreewayData fwy = new FreewayData();
