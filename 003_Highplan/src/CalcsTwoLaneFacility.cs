@@ -555,7 +555,7 @@ namespace Highplan
                 {
                     r[i].Len4 = (SegTwoLane[i].Length - SegTwoLane[i].DownEffLen) / 5280;
                     r[i].Speed4 = SegTwoLane[i].Results.AvgSpeed;
-                    r[i].Delay4 = (r[i].Len4 / r[i].Speed4 - r[i].Len4 / (SegTwoLane[i - 1]).FFSpeed) * 3600;
+                    r[i].Delay4 = (r[i].Len4 / r[i].Speed4 - r[i].Len4 / (SegTwoLane[i]).FFSpeed) * 3600;
                 }
                 else
                 {
@@ -608,7 +608,8 @@ namespace Highplan
                 SerVol.Found[1, ALOS] = false;
                 do
                 {
-                    Highway.Results.MOE = TwoLaneFacilityMOEs(Project, Highway, SegTwoLane, Int, VT);
+                    AADT = Convert.ToInt64(APct / (Highway.Kfactor * Highway.Dfactor));
+                    Highway.Results.MOE = TwoLaneFacilityMOEs(Project, Highway, SegTwoLane, Int, true);
                     IsLosDone =
                         CalcsMultiLane.GetLOSvalue(Highway.Results.LOS) > ALOS;
                     if (IsLosDone)
@@ -632,7 +633,10 @@ namespace Highplan
                     {
                         APct += 10;
                     }
-                    SerVol.ServMeasure[1, ALOS] = TMP_R[ALOS - 1].ToString("0.000");
+                    if (ALOS <= TMP_R.Length)
+                    {
+                        SerVol.ServMeasure[1, ALOS] = TMP_R[ALOS - 1].ToString("0.000");
+                    }
                 }
                 while (!SerVol.Found[1, ALOS]);
                 ALOS++;
