@@ -556,7 +556,7 @@ internal class ExhibitTables
             else
             {
                 lowBand = 10 - Convert.ToInt32((double)(Math.Floor((ratio + 1E-06) * 10.0) + 4.0));
-                highBand = lowBand + 1;
+                highBand = lowBand - 1;
             }
         }
         else if (ratio > 0.5)
