@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using Highplan;
@@ -208,7 +209,7 @@ class HighplanXmlFile
                             if (passLen == "N/A")
                                 segdata.PassLaneLength = 0;
                             else
-                                segdata.PassLaneLength = Convert.ToDouble(passLen);
+                                segdata.PassLaneLength = Convert.ToDouble(passLen, CultureInfo.InvariantCulture);
                             break;
 
                         case "NoPassZonePct":
@@ -545,7 +546,7 @@ class HighplanXmlFile
 
             // The reader restores segdata.Length from SegLength. The HIGHWAY-level Length written
             // further down is not read back.
-            writer.WriteElementString("SegLength", segdata.Length.ToString("0.000"));
+            writer.WriteElementString("SegLength", segdata.Length.ToString("0.000", CultureInfo.InvariantCulture));
 
             if (segdata.LtImpact)
                 writer.WriteElementString("LTimpact", "Yes");
@@ -566,7 +567,7 @@ class HighplanXmlFile
                     writer.WriteElementString("PassLnYN", "Yes");
                     // One decimal here, while facility segments below use the default ToString
                     // format.
-                    writer.WriteElementString("PassingLaneLength", segdata.PassLaneLength.ToString("0.0"));
+                    writer.WriteElementString("PassingLaneLength", segdata.PassLaneLength.ToString("0.0", CultureInfo.InvariantCulture));
                 }
                 else
                 {
@@ -582,17 +583,17 @@ class HighplanXmlFile
             }
 
             writer.WriteElementString("AADT", segdata.AADT.ToString());
-            writer.WriteElementString("PkHrVol", segdata.PkHrVol.ToString());
-            writer.WriteElementString("OffPkHrVol", segdata.OffPkHrVol.ToString());
+            writer.WriteElementString("PkHrVol", segdata.PkHrVol.ToString(CultureInfo.InvariantCulture));
+            writer.WriteElementString("OffPkHrVol", segdata.OffPkHrVol.ToString(CultureInfo.InvariantCulture));
         }
         // K, D, PHF and the capacity fields are written for every analysis type, facility
         // included.
-        writer.WriteElementString("KFactor", hwydata.Kfactor.ToString("0.000"));           
+        writer.WriteElementString("KFactor", hwydata.Kfactor.ToString("0.000", CultureInfo.InvariantCulture));           
 
-        writer.WriteElementString("DFactor", hwydata.Dfactor.ToString("0.000"));
-        writer.WriteElementString("PHF", hwydata.PHF.ToString("0.000"));
-        writer.WriteElementString("LocalAdj", hwydata.LocAdjFactor.ToString("0.00"));
-        writer.WriteElementString("HVPct", hwydata.PctHeavyVeh.ToString("0.0"));
+        writer.WriteElementString("DFactor", hwydata.Dfactor.ToString("0.000", CultureInfo.InvariantCulture));
+        writer.WriteElementString("PHF", hwydata.PHF.ToString("0.000", CultureInfo.InvariantCulture));
+        writer.WriteElementString("LocalAdj", hwydata.LocAdjFactor.ToString("0.00", CultureInfo.InvariantCulture));
+        writer.WriteElementString("HVPct", hwydata.PctHeavyVeh.ToString("0.0", CultureInfo.InvariantCulture));
 
         writer.WriteElementString("BaseCapPerLn", hwydata.BaseCapacity.ToString());
         // Written for display. The reader skips AdjCapPerLn for the reason noted there.
@@ -678,7 +679,7 @@ class HighplanXmlFile
                 writer.WriteStartElement("SEGMENT");
                 writer.WriteAttributeString("id", j.ToString());
                 // Feet back to miles, for example 6600 / 5280 = 1.250.
-                writer.WriteElementString("Length", (segList[j].Length / 5280).ToString("0.000"));
+                writer.WriteElementString("Length", (segList[j].Length / 5280).ToString("0.000", CultureInfo.InvariantCulture));
                 writer.WriteElementString("AADT", segList[j].AADT.ToString());
                 writer.WriteElementString("DDHV", segList[j].PkHrVol.ToString("0"));
                 writer.WriteElementString("FreeFlowSpeed", (segList[j].FFSpeed).ToString());
@@ -729,10 +730,10 @@ class HighplanXmlFile
                 writer.WriteAttributeString("id", j.ToString());
                 writer.WriteElementString("CrossRoadName", intList[j].CrossRdName);
                 writer.WriteElementString("CycleLength", intList[j].CycleLen.ToString());
-                writer.WriteElementString("GCRatio", intList[j].gCthru.ToString());
+                writer.WriteElementString("GCRatio", intList[j].gCthru.ToString(CultureInfo.InvariantCulture));
                 writer.WriteElementString("ArrivalType", intList[j].ArvType.ToString());
-                writer.WriteElementString("PctTurn_Left", intList[j].PctLT.ToString());
-                writer.WriteElementString("PctTurn_Right", intList[j].PctRT.ToString());
+                writer.WriteElementString("PctTurn_Left", intList[j].PctLT.ToString(CultureInfo.InvariantCulture));
+                writer.WriteElementString("PctTurn_Right", intList[j].PctRT.ToString(CultureInfo.InvariantCulture));
                 if (intList[j].IsLTbay)
                     writer.WriteElementString("LeftTurnBayYN", "Yes");
                 else

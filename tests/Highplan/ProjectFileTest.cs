@@ -71,10 +71,18 @@ namespace Tests.Highplan
         /// as the main window does, gives back the same data and, recalculated, the same results.
         /// </summary>
         [Theory]
-        [InlineData(AnalysisType.TwoLaneSegment)]
-        [InlineData(AnalysisType.MultilaneSegment)]
-        [InlineData(AnalysisType.TwoLaneFacility)]
-        public void SaveThenOpenGivesBackTheSameDataAndResults(AnalysisType type)
+        [InlineData(AnalysisType.TwoLaneSegment, "")]
+        [InlineData(AnalysisType.MultilaneSegment, "")]
+        [InlineData(AnalysisType.TwoLaneFacility, "")]
+        // de-DE writes a decimal comma.
+        [InlineData(AnalysisType.TwoLaneSegment, "de-DE")]
+        [InlineData(AnalysisType.TwoLaneFacility, "de-DE")]
+        public void SaveThenOpenGivesBackTheSameDataAndResults(AnalysisType type, string culture)
+        {
+            Culture.Run(culture, () => SaveThenOpen(type));
+        }
+
+        void SaveThenOpen(AnalysisType type)
         {
             ProjectData project = NewProject(type);
             project.HwyName = "SR 20";
