@@ -92,7 +92,7 @@ namespace Highplan
             numLanesTot = numLanes * 2;
             postSpeed = posted;
             ffSpeed = ff;
-            this.length = prevSegLength;
+            this.length = length;
 
             this.aadt = aadt;
 
