@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 
@@ -93,12 +94,12 @@ internal class ExhibitTables
                 }
                 else
                 {
-                    rateTable[index, row, 0] = Convert.ToDouble(strArray[0]);
-                    rateTable[index, row, 1] = Convert.ToDouble(strArray[1]);
-                    rateTable[index, row, 2] = Convert.ToDouble(strArray[2]);
-                    rateTable[index, row, 3] = Convert.ToDouble(strArray[3]);
-                    rateTable[index, row, 4] = Convert.ToDouble(strArray[4]);
-                    rateTable[index, row, 5] = Convert.ToDouble(strArray[5]);
+                    rateTable[index, row, 0] = Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture);
+                    rateTable[index, row, 1] = Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
+                    rateTable[index, row, 2] = Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture);
+                    rateTable[index, row, 3] = Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture);
+                    rateTable[index, row, 4] = Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture);
+                    rateTable[index, row, 5] = Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture);
                     row += 2;
                 }
             }
@@ -181,13 +182,13 @@ internal class ExhibitTables
                 }
                 else
                 {
-                    percentileTable[index, row, 0] = Convert.ToDouble(strArray[0]);
-                    percentileTable[index, row, 1] = Convert.ToDouble(strArray[1]);
-                    percentileTable[index, row, 2] = Convert.ToDouble(strArray[2]);
-                    percentileTable[index, row, 3] = Convert.ToDouble(strArray[3]);
-                    percentileTable[index, row, 4] = Convert.ToDouble(strArray[4]);
-                    percentileTable[index, row, 5] = Convert.ToDouble(strArray[5]);
-                    percentileTable[index, row, 6] = Convert.ToDouble(strArray[6]);
+                    percentileTable[index, row, 0] = Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture);
+                    percentileTable[index, row, 1] = Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
+                    percentileTable[index, row, 2] = Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture);
+                    percentileTable[index, row, 3] = Convert.ToDouble(strArray[3], CultureInfo.InvariantCulture);
+                    percentileTable[index, row, 4] = Convert.ToDouble(strArray[4], CultureInfo.InvariantCulture);
+                    percentileTable[index, row, 5] = Convert.ToDouble(strArray[5], CultureInfo.InvariantCulture);
+                    percentileTable[index, row, 6] = Convert.ToDouble(strArray[6], CultureInfo.InvariantCulture);
                     row++;
                 }
             }
