@@ -497,8 +497,8 @@ namespace Freeplan
         // Function to calculate segment capacities
         public static void CapacityCalc(ref List<SegmentData> Seg, FreewayData Fwy, int numLanes)
         {
-            double jamDensity;
-            double ffs = 0d;
+            double auxLaneCapacity;
+            double capacity = 0d;
 
             // each segment has a max pc/hr capacity
             for (int i = 0, loopTo = Fwy.TotalSegs - 1; i <= loopTo; i++)
@@ -525,25 +525,25 @@ namespace Freeplan
                                 // The length-based factor scales one lane's capacity, is
                                 // multiplied by the auxiliary lane count and added to the
                                 // through-lane capacity. With no auxiliary lanes it adds nothing.
-                                jamDensity = CalcMergingLimit(Seg[i].Length) * LosFunctions.GetCapacity(Seg[i].FFSpeed);
+                                auxLaneCapacity = CalcMergingLimit(Seg[i].Length) * LosFunctions.GetCapacity(Seg[i].FFSpeed);
                             }
                             else
                             {
-                                jamDensity = 0d;
+                                auxLaneCapacity = 0d;
                             }
 
-                            ffs = Convert.ToInt32(LosFunctions.GetCapacity(Seg[i].FFSpeed) * nl + jamDensity * Seg[i].NumAuxLanes);
+                            capacity = Convert.ToInt32(LosFunctions.GetCapacity(Seg[i].FFSpeed) * nl + auxLaneCapacity * Seg[i].NumAuxLanes);
                             break;
                         }
 
                     case SegmentType.OnRamp:
                         {
                             // Calculate influence area capacity
-                            Seg[i].OnRamp[0].InfluenceAreaCapPC = RampCalculator.CalcRampDemandAdjustment(Fwy.RampMetering, ffs, nl, Seg[i].OnRamp[0].OnRampAccelLength,
+                            Seg[i].OnRamp[0].InfluenceAreaCapPC = RampCalculator.CalcRampDemandAdjustment(Fwy.RampMetering, capacity, nl, Seg[i].OnRamp[0].OnRampAccelLength,
                                                     RampType.OnRamp);
 
                             // Capacity is equal to preceding segment times number of freeway lanes then add ramp
-                            ffs = RampCalculator.GetBaseCapacity(Seg[i].FFSpeed) * (nl - 2) + Seg[i].OnRamp[0].InfluenceAreaCapPC;
+                            capacity = RampCalculator.GetBaseCapacity(Seg[i].FFSpeed) * (nl - 2) + Seg[i].OnRamp[0].InfluenceAreaCapPC;
 
                             // capacity of ramp
                             Seg[i].OnRamp[0].CapacityPC = RampCalculator.GetCapacityForLanes(Seg[i].OnRamp[0].FFS, Seg[i].OnRamp[0].NumLanes);
@@ -553,11 +553,11 @@ namespace Freeplan
                     case SegmentType.OffRamp:
                         {
                             // Influence area capacity
-                            Seg[i].OffRamp[0].InfluenceAreaCapPC = RampCalculator.CalcRampDemandAdjustment(Fwy.RampMetering, ffs, nl, Seg[i].OffRamp[0].OffRampDecelLength,
+                            Seg[i].OffRamp[0].InfluenceAreaCapPC = RampCalculator.CalcRampDemandAdjustment(Fwy.RampMetering, capacity, nl, Seg[i].OffRamp[0].OffRampDecelLength,
                                                     RampType.OffRamp);
 
                             // Capacity is equal to preceding segment times number of freeway lanes then add ramp
-                            ffs = RampCalculator.GetBaseCapacity(Seg[i].FFSpeed) * (nl - 2) + Seg[i].OffRamp[0].InfluenceAreaCapPC;
+                            capacity = RampCalculator.GetBaseCapacity(Seg[i].FFSpeed) * (nl - 2) + Seg[i].OffRamp[0].InfluenceAreaCapPC;
 
                             // capacity of ramp
                             Seg[i].OffRamp[0].CapacityPC = RampCalculator.GetCapacityForLanes(Seg[i].OffRamp[0].FFS, Seg[i].OffRamp[0].NumLanes);
@@ -582,7 +582,7 @@ namespace Freeplan
                             // nlEnd is one lane more than numLanes in service-volume mode,
                             // counting the weave's added lane. Otherwise it equals the through
                             // lanes.
-                            ffs = WeavingSegCalcs.WeavingSegmentCapacity(nlEnd, LosFunctions.GetCapacity(Seg[i].FFSpeed), Seg[i].WeaveInputs.WeaveDist,
+                            capacity = WeavingSegCalcs.WeavingSegmentCapacity(nlEnd, LosFunctions.GetCapacity(Seg[i].FFSpeed), Seg[i].WeaveInputs.WeaveDist,
                                                                     Seg[i].WeaveInputs.WeaveLanes, tmpWeaveFlows);
 
                             // Capacity of ramps
@@ -600,14 +600,14 @@ namespace Freeplan
                                                                                  Seg[i].TollPlaza.PctETCPay, Seg[i].TollPlaza.AvgServTimeMan, Seg[i].TollPlaza.AvgServTimeACM, Seg[i].TollPlaza.ETCLaneFFS);
                             // Total plaza capacity is the sum of the three lane-type capacities
                             // returned.
-                            ffs = Seg[i].TollPlazaCapacity[0] + Seg[i].TollPlazaCapacity[1] + Seg[i].TollPlazaCapacity[2];
+                            capacity = Seg[i].TollPlazaCapacity[0] + Seg[i].TollPlazaCapacity[1] + Seg[i].TollPlazaCapacity[2];
                             break;
                         }
 
                     case SegmentType.Toll_ORT:
                         {
                             // Capacity is equal to preceding segment times number of freeway lanes
-                            ffs = Convert.ToInt32(LosFunctions.GetCapacity(Seg[i].FFSpeed) * nl);
+                            capacity = Convert.ToInt32(LosFunctions.GetCapacity(Seg[i].FFSpeed) * nl);
                             break;
                         }
 
@@ -615,7 +615,7 @@ namespace Freeplan
                     // capacity is kept separately in TollPlazaCapacity.
                     case SegmentType.Toll_ORT_Trad:
                         {
-                            ffs = Convert.ToInt32(LosFunctions.GetCapacity(Seg[i].FFSpeed) * nl);
+                            capacity = Convert.ToInt32(LosFunctions.GetCapacity(Seg[i].FFSpeed) * nl);
 
                             // calculate heavy vehicle factor
                             double hvf = CalcHeavyVehFactor(Seg[i].PctHV, Seg[i].Terrain);
@@ -626,10 +626,10 @@ namespace Freeplan
                         }
                 }
 
-                Seg[i].CapacityPC = (int)ffs;
+                Seg[i].CapacityPC = (int)capacity;
                 // Capacity in vehicles is the pc capacity scaled by the heavy-vehicle factor, the
                 // reverse of the demand conversion.
-                Seg[i].CapacityVeh = (int)(ffs * CalcHeavyVehFactor(Seg[i].PctHV, Seg[i].Terrain));
+                Seg[i].CapacityVeh = (int)(capacity * CalcHeavyVehFactor(Seg[i].PctHV, Seg[i].Terrain));
 
                 Seg[i].AdjCapacityPC = (int)(Seg[i].CapacityPC * Seg[i].CapacityAdjFact);
                 Seg[i].AdjCapacityVeh = Seg[i].CapacityVeh * Seg[i].CapacityAdjFact;
