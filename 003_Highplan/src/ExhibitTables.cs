@@ -460,10 +460,10 @@ internal class ExhibitTables
     /// The value 1700 always lands on step 17, so every factor is the column-17 entry. That is 1.0
     /// for A, C and D in both rows, and for B 1.0 in row 0 and 1.3 in row 1. Example row 1, percent
     /// 50, both flags on, multiplier 1, quantity 100: adjustmentB = 1 / (1 + 0.5 × 0.3) ≈ 0.870,
-    /// and the flags give 1 − 0.2 + 0.05 = 0.85. That makes resultC 85 and resultA ≈ 73.9, so mode
+    /// and the flags give 1 − 0.2 + 0.05 = 0.85. That makes resultC 85 and resultA ≈ 73.9, so class
     /// 1 returns 73. The int cast truncates toward zero.
     /// </summary>
-    public static int ComputeRoundedValue(int mode, int quantity, Highplan.TerrainCategory category, double percent, bool negative, bool positive, double multiplier)
+    public static int ComputeRoundedValue(int hwyClass, int quantity, Highplan.TerrainCategory category, double percent, bool negative, bool positive, double multiplier)
     {
         double factorD = InterpolateByCategory(1700.0, category, CoverageFactorD);
         double adjustmentD = 1.0 / (1.0 + ((percent * 0.01) * (factorD - 1.0)));
@@ -477,12 +477,12 @@ internal class ExhibitTables
         double coverageA = factorA * adjustmentB;
         double adjustedA = (coverageA * (1.0 + GetNegativeAdjustment(negative) + GetPositiveAdjustment(positive))) * multiplier;
         double resultA = ((float)quantity) * adjustedA;
-        // Mode 1 takes the smaller result, mode 2 the C result, and any other value the A result.
-        if (mode == 1)
+        // Class 1 takes the smaller result, class 2 the C result, and any other value the A result.
+        if (hwyClass == 1)
         {
             return (int)Math.Min(resultC, resultA);
         }
-        if (mode == 2)
+        if (hwyClass == 2)
         {
             return (int)resultC;
         }

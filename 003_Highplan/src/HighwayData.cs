@@ -11,7 +11,7 @@ namespace Highplan
         /// The default tables are indexed by the AreaType value, so the enum order must match each
         /// table's order.
         /// </summary>
-        public HighwayData(AnalysisType analType, AreaType area, int FFSpeed)
+        public HighwayData(AnalysisType analType, AreaType area, int hwyClass)
         {
             // Set default values
             K = ParmRanges.KfactDefault[(int)area];
@@ -42,7 +42,7 @@ namespace Highplan
                     LAF = ParmRanges.LAFtwoLaneDefault[0];
 
                 baseCapacity = ParmRanges.TwoLaneBaseCapacityDefault;
-                capacity = ExhibitTables.ComputeRoundedValue(FFSpeed, baseCapacity, TerrainCategory.Level, pctHV, false, false, LAF);
+                capacity = ExhibitTables.ComputeRoundedValue(hwyClass, baseCapacity, TerrainCategory.Level, pctHV, false, false, LAF);
             }
 
             results = new ResultsData();
