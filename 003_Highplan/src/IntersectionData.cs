@@ -14,13 +14,13 @@ namespace Highplan
         {
             results = new ResultsData();
         }
-        public IntersectionData(string cRoadName, int thruVol, double gCThru, int arvType, bool isLTBay, bool isRTBay, double pctLT, double pctRT)
+        public IntersectionData(string cRoadName, int cycleLength, double gCThru, int arvType, bool isLTBay, bool isRTBay, double pctLT, double pctRT)
         {
             crossRoadName = cRoadName;
             // AdjSatFlow starts equal to the base value, so any adjustment must overwrite it.
             baseSatFlow = 1900;
             adjSatFlow = 1900.0;
-            cycleLen = thruVol;
+            cycleLen = cycleLength;
             gcThru = gCThru;
             this.arvType = arvType;
             isLTbay = isLTBay;
