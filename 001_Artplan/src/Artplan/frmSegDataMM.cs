@@ -801,7 +801,7 @@ namespace Artplan
                     dgvSegDataMM.Rows[e.RowIndex].Cells[2].ReadOnly = false;
                     if (string.IsNullOrEmpty(Convert.ToString(dgvSegDataMM.Rows[e.RowIndex].Cells[2].Value)))
                     {
-					    dgvSegDataMM.Rows[e.RowIndex].Cells[2].Value = "12";
+                        dgvSegDataMM.Rows[e.RowIndex].Cells[2].Value = "12";
                         _SegDataMM[(e.RowIndex + 1)].NumOutsideLaneWidth = 12;
                     }
                 }

@@ -182,8 +182,8 @@ namespace Freeplan
         }
 
         /// <summary>
-        /// Demand and truck percentage are checked. Each failure cancels the edit, keeping focus in the cell, and
-        /// raises the shared error flag.
+        /// Demand and truck percentage are checked. Each failure cancels the edit, keeping focus in
+        /// the cell, and raises the shared error flag.
         /// </summary>
         private void dgvBasicSegData_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
