@@ -80,10 +80,10 @@ namespace Artplan
         /// <returns></returns>
         public static double WidthEffectiveTotal(double majorStreetFlowRate, MedianType median, double Wt)
         {
-            // Wt comes back unchanged at or below the flow threshold, or for the median type whose
-            // integer equals table entry 1. Above the threshold, the width is scaled by a factor
-            // that falls linearly as flow rises.
-            if (majorStreetFlowRate <= ConstantTable.GetDouble(228) || (int)median == ConstantTable.GetInt(1))
+            // Wt comes back unchanged above the flow threshold, or for the median type whose
+            // integer equals table entry 1. At or below the threshold, the width is scaled by a
+            // factor that falls linearly as flow rises.
+            if (majorStreetFlowRate > ConstantTable.GetDouble(228) || (int)median == ConstantTable.GetInt(1))
                 return Wt;
             else
                 //piecewise linear reduction in effective width of need to cross
