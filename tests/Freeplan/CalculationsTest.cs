@@ -268,6 +268,14 @@ namespace Tests.Freeplan
             Assert.Equal("B", segs[1].Results.LosTollRegular);
             // Speed 2000 / 6 / 13.587 = 24.53.
             Assert.Equal(24.53, segs[1].Results.AvgSpeed, 2);
+
+            // The results grid's plaza row opens this dialog; without ETC lanes each overall box
+            // shows N/A.
+            frmTollPlazaResults dialog = new frmTollPlazaResults(1, segs);
+            Assert.Equal("B", dialog.Controls.Find("lblLOSRegular", true)[0].Text);
+            Assert.Equal("N/A", dialog.Controls.Find("lblLOSOverall", true)[0].Text);
+            dialog.Dispose();
+            frmTollPlazaResults.IsOpen = false;
         }
     }
 }

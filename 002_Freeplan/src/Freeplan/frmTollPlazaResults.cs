@@ -74,6 +74,7 @@ namespace Freeplan
 						lblSpeedOverall.Text = theSegments[SegmentNum].Results.AvgSpeed.ToString("0.0");
 						lblDensityOverall.Text = theSegments[SegmentNum].Results.DensityTollOverall.ToString("0.0");
 						lblDelayOverall.Text = theSegments[SegmentNum].Results.DelayTollOverall.ToString("0.0");
+						lblLOSOverall.Text = theSegments[SegmentNum].Results.LOSdensity;
 	 				}
 	 				else
 	 				{
@@ -85,6 +86,7 @@ namespace Freeplan
 						lblSpeedOverall.Text = "N/A";
 						lblDensityOverall.Text = "N/A";
 						lblDelayOverall.Text = "N/A";
+						lblLOSOverall.Text = "N/A";
 	 				}
 					break;
 					
@@ -104,6 +106,7 @@ namespace Freeplan
 						lblSpeedOverall.Text = theSegments[SegmentNum].ParallelPlazaResults.AvgSpeed.ToString("0.0");
 						lblDensityOverall.Text = theSegments[SegmentNum].ParallelPlazaResults.DensityTollOverall.ToString("0.0");
 						lblDelayOverall.Text = theSegments[SegmentNum].ParallelPlazaResults.DelayTollOverall.ToString("0.0");
+						lblLOSOverall.Text = theSegments[SegmentNum].ParallelPlazaResults.LOSdensity;
 	 				}
 	 				else
 	 				{
@@ -115,6 +118,7 @@ namespace Freeplan
 						lblSpeedOverall.Text = "N/A";
 						lblDensityOverall.Text = "N/A";
 						lblDelayOverall.Text = "N/A";
+						lblLOSOverall.Text = "N/A";
 	 				}
 					break;
 			}
