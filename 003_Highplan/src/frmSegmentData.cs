@@ -169,8 +169,9 @@ namespace Highplan {
             chkLTlanes.Checked = System.Convert.ToBoolean(site.LtImpact);
             chkMedian.Checked = System.Convert.ToBoolean(site.Median);
             if (project.AnalType == AnalysisType.TwoLaneSegment) {
-                updnPctNoPassZones.Value = System.Convert.ToDecimal(site.PctNoPassZone);
+                // The passing-lane box is set first: checking it sets no-passing to 100.
                 chkPassLane.Checked = System.Convert.ToBoolean(site.IsPassingLane);
+                updnPctNoPassZones.Value = System.Convert.ToDecimal(site.PctNoPassZone);
                 if (site.IsPassingLane == true) {
                     // Minimum is set before Value so that a stored length of 0.5 or more is
                     // accepted and a stored zero is not left below the range.
@@ -673,14 +674,14 @@ namespace Highplan {
         }
 
         private void frmSegmentData_FormClosing(object sender, FormClosingEventArgs e) {
-            // While a validation error is pending, the close goes ahead without calling SaveData,
-            // so the rejected entry is not written to the data objects.
-            if (mdiMain.CloseFormError) {
+            // A validation error raised as the screen closes has already cancelled the close, and
+            // SaveData is not called, so the rejected entry is not written to the data objects.
+            if (mdiMain.CloseFormError && e.Cancel) {
                 return;
             }
             SaveFormDataSuccess = SaveData();
-            // A failed save cancels this close and sets CloseFormError, so the next close attempt
-            // skips saving.
+            // A failed save cancels this close and sets CloseFormError for the caller; the next
+            // close attempt saves again.
             if (!SaveFormDataSuccess) {
                 e.Cancel = true;
                 mdiMain.CloseFormError = true;

@@ -64,7 +64,16 @@ namespace Highplan
                     ProjectData.FileName = selectFile.SelectedMru;
                     selectFile.Mrus.ReportFileBeingOpenedOrSavedOrClosed(selectFile.SelectedMru);
                     HighplanXmlFile projectFile = new HighplanXmlFile();
-                    projectFile.ReadProjectFile(ProjectData.FileName, ref project, ref highway, segment, segments, intersections);
+                    try
+                    {
+                        projectFile.ReadProjectFile(ProjectData.FileName, ref project, ref highway, segment, segments, intersections);
+                    }
+                    catch (Exception exp)
+                    {
+                        MessageBox.Show("Error: Could not read file from disk. File Read Error: " + exp.Message);
+                        // The data read so far is not the file's, so a later Save asks for a name.
+                        ProjectData.FileName = "untitled.xhp";
+                    }
                     FileLoad = true;
                     // The start screen is hidden rather than closed, so it stays alive while the
                     // main form runs.
@@ -101,7 +110,16 @@ namespace Highplan
                     ProjectData.FileName = openFileDialog.FileName;
                     selectFile.Mrus.ReportFileBeingOpenedOrSavedOrClosed(openFileDialog.FileName);
                     HighplanXmlFile projectFile = new HighplanXmlFile();
-                    projectFile.ReadProjectFile(ProjectData.FileName, ref project, ref highway, segment, segments, intersections);
+                    try
+                    {
+                        projectFile.ReadProjectFile(ProjectData.FileName, ref project, ref highway, segment, segments, intersections);
+                    }
+                    catch (Exception exp)
+                    {
+                        MessageBox.Show("Error: Could not read file from disk. File Read Error: " + exp.Message);
+                        // The data read so far is not the file's, so a later Save asks for a name.
+                        ProjectData.FileName = "untitled.xhp";
+                    }
                     FileLoad = true;
                     this.Hide();
                     mdiMain mainForm = new mdiMain(project, highway, segment, segments, intersections, serviceVolumes);

@@ -274,10 +274,6 @@ namespace Highplan
                     cboStudyPeriod.Text = "Dir Hr Demand Vol";
                 }
 
-                // Class 1 to 3 maps to combo index 0 to 2, so Class 2 selects "2" at index 1. A
-                // class outside 1 to 3 throws, and the fields after this line are then left
-                // unfilled.
-                cboClass.SelectedIndex = ms.Class - 1;
                 txtFileName.Text = Path.GetFileName(ProjectData.FileName);
                 txtAnalName.Text = ms.AnalName;
                 dtpAnalDate.Value = ms.AnalDate;
@@ -286,6 +282,9 @@ namespace Highplan
                 // This must follow the area lines, since the title is built from the area combo
                 // text.
                 mdiMain.theMain.Text = "HIGHPLAN 2012: " + cboAreaType.Text + " Area";
+                // Class 1 to 3 maps to combo index 0 to 2, so Class 2 selects "2" at index 1. A
+                // class outside 1 to 3 throws, so this comes last and every field above is filled.
+                cboClass.SelectedIndex = ms.Class - 1;
             }
 			catch
 			{

@@ -251,17 +251,27 @@ namespace Highplan
 
 							theForm.Mrus.ReportFileBeingOpenedOrSavedOrClosed(theForm.SelectedMru);
 
-							ProjectData.FileName = theForm.SelectedMru;
-							HighplanXmlFile aOpenXHP = new HighplanXmlFile();
-							// Project and highway data are passed by ref and may be replaced by
-							// the reader. The segment data and lists are passed without ref, so
-							// the reader can only change them in place, which is why fresh ones
-							// are created above.
-							aOpenXHP.ReadProjectFile(ProjectData.FileName, ref theProjectData,
-									ref theHighwayData, theSegmentData, theSegmentList, theIntersectList);
-							tsFileName.Text = ProjectData.FileName;
-							LoadProjPropScreen();
-							FileOpenError = false;
+							try
+							{
+								ProjectData.FileName = theForm.SelectedMru;
+								HighplanXmlFile aOpenXHP = new HighplanXmlFile();
+								// Project and highway data are passed by ref and may be replaced by
+								// the reader. The segment data and lists are passed without ref, so
+								// the reader can only change them in place, which is why fresh ones
+								// are created above.
+								aOpenXHP.ReadProjectFile(ProjectData.FileName, ref theProjectData,
+										ref theHighwayData, theSegmentData, theSegmentList, theIntersectList);
+								tsFileName.Text = ProjectData.FileName;
+								LoadProjPropScreen();
+								FileOpenError = false;
+							}
+							catch (Exception exp)
+							{
+								MessageBox.Show("Error: Could not read file from disk. File Read Error: " + exp.Message);
+								// The data read so far is not the file's, so a later Save asks for a name.
+								ProjectData.FileName = "untitled.xhp";
+								FileOpenError = true;
+							}
 						}
 						else
 						{   // select another XHP file
@@ -312,6 +322,8 @@ namespace Highplan
 								catch (Exception exp)
 								{
 									MessageBox.Show("Error: Could not read file from disk. File Read Error: " + exp.Message);
+									// The data read so far is not the file's, so a later Save asks for a name.
+									ProjectData.FileName = "untitled.xhp";
 									FileOpenError = true;
 								}
 							}

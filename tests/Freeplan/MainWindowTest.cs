@@ -108,6 +108,35 @@ public class MainWindowTest
         }
     }
 
+    // A recent file that cannot be read is reported at the start screen, which then opens the
+    // main window on a new project.
+    [Fact]
+    public void StartScreenReportsAnUnreadableRecentFile()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "Unreadable.xfp");
+        File.WriteAllText(path, "not a project");
+        new UtilMostRecentlyUsedFiles().ReportFileBeingOpenedOrSavedOrClosed(path);
+        frmSplashScreen splash = new frmSplashScreen(new ProjectData(), new FreewayData(), new List<SegmentData>(),
+            new List<TollPlazaData>(), new ServiceVolumes());
+        splash.Show();
+        try
+        {
+            // The file picked from the list, the read error.
+            Tests.Dialogs.Answering(() => ((Button)splash.Controls.Find("btnOpenExistProj", true)[0]).PerformClick(), "OK", "OK");
+            Assert.Single(Application.OpenForms.OfType<mdiMain>());
+            Assert.Equal("untitled.xfp", ProjectData.FileName);
+        }
+        finally
+        {
+            foreach (mdiMain main in Application.OpenForms.OfType<mdiMain>().ToList())
+                main.Dispose();
+            splash.Dispose();
+            // The picker saved the list since, so it is read again.
+            new UtilMostRecentlyUsedFiles().DeleteFilePath(path);
+            File.Delete(path);
+        }
+    }
+
     // Save writes the value of the box still being typed in, as .NET's Validate would store it.
     [Fact]
     public void SaveWritesTheBoxStillBeingTypedIn()

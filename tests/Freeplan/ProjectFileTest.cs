@@ -34,6 +34,9 @@ namespace Tests.Freeplan
             List<SegmentData> segs = new List<SegmentData>();
             segs.Add(CalculationsTest.NewSegment(SegmentType.Basic, fwy));
             Batch.Processing(args, new ProjectData(), fwy, segs, new List<TollPlazaData>(), new ServiceVolumes());
+            // Under Mono the quit that the batch's Application.Exit posts would end this thread's
+            // next message box at once; it is taken here.
+            System.Windows.Forms.Application.DoEvents();
         }
 
         static XmlNodeList SavedSegments(XmlDocument doc)

@@ -31,6 +31,8 @@ namespace Artplan
             {
                 MessageBox.Show("Error: Could not read file from disk. File Read Error: " + exp.Message, "ARTPLAN",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The data read so far is not the file's, so a later Save asks for a name.
+                ProjectData.FileName = "untitled.xap";
             }
         }
 

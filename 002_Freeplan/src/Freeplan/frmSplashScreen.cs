@@ -57,7 +57,15 @@ namespace Freeplan
                 return;
             ProjectData.FileName = fileName;
             ProjectFileIO projectFile = new ProjectFileIO();
-            projectFile.ReadProject(ProjectData.FileName, ref project, ref freeway, ref segments);
+            try
+            {
+                projectFile.ReadProject(ProjectData.FileName, ref project, ref freeway, ref segments);
+            }
+            catch (Exception exp)
+            {
+                MessageBox.Show("Error: Could not read file from disk. File Read Error: " + exp.Message);
+                AppLauncher.ResetProjectData(ref project, ref freeway, ref segments);
+            }
             LoadForm();
         }
 
