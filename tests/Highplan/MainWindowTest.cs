@@ -46,8 +46,7 @@ namespace Tests.Highplan
             mdiMain main = OpenMainWindow();
             try
             {
-                ComboBox analysisType = (ComboBox)main.ActiveMdiChild.Controls.Find("cboAnalysisType", true)[0];
-                analysisType.SelectedItem = "Two-Lane Segment";
+                Find<ComboBox>(main.ActiveMdiChild, "cboAnalysisType").SelectedItem = "Two-Lane Segment";
                 Assert.True(main.tsbHighwayDataVisible);
                 Assert.False(main.tsbLOSEnable);
             }
@@ -66,14 +65,13 @@ namespace Tests.Highplan
             mdiMain main = OpenMainWindow();
             try
             {
-                ((ComboBox)main.ActiveMdiChild.Controls.Find("cboAnalysisType", true)[0]).SelectedItem = "Two-Lane Segment";
-                ((ToolStrip)main.Controls.Find("tsScreenNavigation", true)[0]).Items["tsbHighwayData"].PerformClick();
-                NumericUpDown aadt = (NumericUpDown)main.ActiveMdiChild.Controls.Find("updnAADT", true)[0];
+                Find<ComboBox>(main.ActiveMdiChild, "cboAnalysisType").SelectedItem = "Two-Lane Segment";
+                Click(main, "tsbHighwayData");
+                NumericUpDown aadt = Find<NumericUpDown>(main.ActiveMdiChild, "updnAADT");
                 aadt.Focus();
                 aadt.Controls.OfType<TextBox>().Single().Text = "20000";
                 ProjectData.FileName = path;
-                main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.OfType<ToolStripItem>())
-                    .Single(item => item.Name == "saveToolStripMenuItem").PerformClick();
+                ClickMenu(main, "saveToolStripMenuItem");
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(path);
@@ -83,7 +81,7 @@ namespace Tests.Highplan
             finally
             {
                 // Leaving the screen clears its IsOpen flag, which the other test's screens read.
-                ((ToolStrip)main.Controls.Find("tsScreenNavigation", true)[0]).Items["tsbProperties"].PerformClick();
+                Click(main, "tsbProperties");
                 ProjectData.FileName = "untitled.xhp";
                 main.Dispose();
                 File.Delete(path);

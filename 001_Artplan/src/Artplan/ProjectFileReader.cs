@@ -17,8 +17,8 @@ namespace Artplan
     public class ProjectFileReader
     {
         /// <summary>
-        /// Reads the file for the screens: a file that cannot be read is reported, and the data
-        /// keeps what was read up to the fault.
+        /// Reads the file for the screens: a file that cannot be read is reported, the data keeps
+        /// what was read up to the fault, and the project is left without a file name.
         /// </summary>
         public void ImportFromFile(string fileName, ref ProjectData project, ref ArterialData[] arterials,
             ref List<IntersectionData> intersections, ref List<SegmentData> segments, ref List<SegmentDataMM> segmentsMM)
